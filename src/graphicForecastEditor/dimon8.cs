@@ -1,0 +1,16 @@
+namespace graphicForecastEditor
+{
+    /// <summary>
+    /// The head string is set to the Diamond 8 file type label.
+    /// </summary>
+    public class dimon8
+    {
+        public string head;
+        public string filedate;
+        public cityFcastResult[] fcst;
+        public dimon8()
+        {
+            head = "diamond 8";
+        }
+    }
+}
