@@ -58,10 +58,10 @@ namespace graphicForecastEditor
                 if (this.IsSelected)
                 {
                     base.BackColor = Color.Black;
-                    graphicForecastEditor.renvofen.micaps3.classGFE.colorindex = this.ColorIndex;
+                    renvofen.micaps3.classGFE.colorindex = this.ColorIndex;
                     if (this.MyLabel != null)
                     {
-                        this.MyLabel.Text = "选择：" + graphicForecastEditor.renvofen.micaps3.classGFE.colorindex.ToString();
+                        this.MyLabel.Text = "选择：" + renvofen.micaps3.classGFE.colorindex.ToString();
                     }
                 }
                 else

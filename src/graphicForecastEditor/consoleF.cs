@@ -53,8 +53,8 @@ namespace graphicForecastEditor
             consoleF_Paint();
             // The images are loaded from paths relative to the application base directory. A
             // missing file throws here during Load, after the controls have already been built.
-            button1.Image = System.Drawing.Image.FromFile(AppDomain.CurrentDomain.BaseDirectory + @"modual\graphicforecasteditor\images\down.bmp");
-            button2.Image = System.Drawing.Image.FromFile(AppDomain.CurrentDomain.BaseDirectory + @"modual\graphicforecasteditor\images\up.bmp");
+            button1.Image = System.Drawing.Image.FromStream(System.IO.File.OpenRead(AppDomain.CurrentDomain.BaseDirectory + @"modual\graphicforecasteditor\images\down.bmp"));
+            button2.Image = System.Drawing.Image.FromStream(System.IO.File.OpenRead(AppDomain.CurrentDomain.BaseDirectory + @"modual\graphicforecasteditor\images\up.bmp"));
         }
         /// <summary>
         /// 点击数值区域改变选中要素

@@ -3,15 +3,9 @@ using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using GDIDrawer;
 using renvofen;
-using renvofen.io;
-using renvofen.Data;
-using renvofen.mapArithmetic;
-using renvofen.OverLayers;
 using graphicForecastEditor;
 using System.Collections.Generic;
-using grade;
 using System.IO;
 using basic.OPENGL;
 using basic.OPENGL.Entities;
@@ -1116,13 +1110,13 @@ namespace renvofen.micaps3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             add
             {
-                b = (Confirmation)System.Delegate.Combine(b, value);
+                b = (basic.Confirmation)System.Delegate.Combine(b, value);
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove
             {
-                b = (Confirmation)System.Delegate.Remove(b, value);
+                b = (basic.Confirmation)System.Delegate.Remove(b, value);
             }
         }
         /// <summary>

@@ -4,9 +4,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
 using System.Text.RegularExpressions;
-using pb;
 using graphicForecastEditor;
-using renvofen.fzqxfw;
 namespace renvofen.micaps3
 {
 	/// <summary>

@@ -437,7 +437,7 @@ namespace renvofen.micaps3
                         {
                             lon = cty.lon[j];
                             lat = cty.lat[j];
-                            map.MemTY(lon, lat, ref cx, ref cy);
+                            map.MemTY(lon, lat, out cx, out cy);
                             tempPoint[j].X = cx;
                             tempPoint[j].Y = cy;
                         }

@@ -4,7 +4,6 @@ using System.Windows.Forms.Design;
 using Microsoft.VisualBasic;
 using renvofen.micaps3;    
 using System.ComponentModel;
-using Drawings;
 
 namespace renvofen.micaps3
 {
