@@ -289,9 +289,16 @@ namespace graphicForecastEditor
             int stflag = -1;
             int tflag = -1;
             int totalforTimes = -1;
-
+            // A file whose first non-blank line begins with "diamond 8" is a city forecast.
+            string head = "";
+            foreach (string line in File.ReadAllLines(rffcFileName, System.Text.Encoding.Default))
+            {
+                if (head == "") head = line.Trim();
+            }
+            IsDiamond = head.StartsWith(new dimon8().head);
 
             //打开预报文件
+            if (!IsDiamond)
             using (TextReader tr = new StreamReader(rffcFileName, System.Text.Encoding.Default))
             {
                 string curLine;
@@ -425,7 +432,7 @@ namespace graphicForecastEditor
 
             // Stations are collected before the station file is checked, so an empty forecast is
             // reported first.
-            if (needDisStation == null || needDisStation.Count == 0)
+            if (!IsDiamond && (needDisStation == null || needDisStation.Count == 0))
             {
                 System.Windows.Forms.MessageBox.Show("未读取到任何一个站点数据,请检查预报文件！",
                  @"精细化预报订正平台V1.0",
@@ -468,6 +475,11 @@ namespace graphicForecastEditor
                     }                    
                 }
             }           
+            if (IsDiamond)
+            {
+                readD8(rffcFileName, getName);
+                return;
+            }
 
             string myname;
             float myJD, myWD, myHB;

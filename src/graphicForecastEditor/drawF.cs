@@ -1762,9 +1762,9 @@ namespace graphicForecastEditor
             tempYB = new float[C_cityRes.cityfcstsc];
             fullfilename = C_cityRes.GFDpath + C_cityRes.GFDfnprefix + tempRFDfile;
             fileinmsg = C_cityRes.readybfile(fullfilename, tempYBDATA);
-            // A read counts only when it returns exactly "sucess"; any other message leaves the
+            // A read counts only when it returns exactly "success"; any other message leaves the
             // series flag false and the series undrawn.
-            if (string.Compare(fileinmsg, "sucess") == 0)
+            if (string.Compare(fileinmsg, "success") == 0)
             {
                 GFDskYN = true;
                 // getyby reads the same ybcol field from each reference file as from the main
@@ -1785,7 +1785,7 @@ namespace graphicForecastEditor
             }
             fullfilename = C_cityRes.RFDpath + C_cityRes.RFDfnprefix + tempRFDfile;
             fileinmsg = C_cityRes.readybfile(fullfilename, tempYBDATA);
-            if (string.Compare(fileinmsg, "sucess") == 0)
+            if (string.Compare(fileinmsg, "success") == 0)
             {
                 RFDskYN = true;
                 getyby(tempYBDATA, tempYB);
@@ -1802,7 +1802,7 @@ namespace graphicForecastEditor
             }
             fullfilename = C_cityRes.PFDpath + C_cityRes.PFDfnprefix + tempRFDfile;
             fileinmsg = C_cityRes.readybfile(fullfilename, tempYBDATA);
-            if (string.Compare(fileinmsg, "sucess") == 0)
+            if (string.Compare(fileinmsg, "success") == 0)
             {
                 PFDskYN = true;
                 getyby(tempYBDATA, tempYB);
@@ -1820,7 +1820,7 @@ namespace graphicForecastEditor
             // This path uses the PFD file prefix together with the NEWPFD folder.
             fullfilename = C_cityRes.NEWPFDpath + C_cityRes.PFDfnprefix + tempRFDfile;
             fileinmsg = C_cityRes.readybfile(fullfilename, tempYBDATA);
-            if (string.Compare(fileinmsg, "sucess") == 0)
+            if (string.Compare(fileinmsg, "success") == 0)
             {
                 NEWPFDskYN = true;
                 getyby(tempYBDATA, tempYB);
@@ -1842,7 +1842,7 @@ namespace graphicForecastEditor
             {
                 fullfilename = C_cityRes.PWDFDpath + tempRFDfile;
                 fileinmsg = C_cityRes.readybfile(fullfilename, tempYBDATA);
-                if (string.Compare(fileinmsg, "sucess") == 0)
+                if (string.Compare(fileinmsg, "success") == 0)
                 {
                     PWDFDskYN = true;
                     getyby(tempYBDATA, tempYB);
@@ -1963,7 +1963,7 @@ namespace graphicForecastEditor
             {
                 fullfilename = C_cityRes.PWDFDpath + tempRFDfile;
                 fileinmsg = C_cityRes.readybfile(fullfilename, tempYBDATA);
-                if (string.Compare(fileinmsg, "sucess") == 0)
+                if (string.Compare(fileinmsg, "success") == 0)
                 {
                     PWDFDskYN = true;
                     getyby(tempYBDATA, tempYB);
@@ -1982,11 +1982,9 @@ namespace graphicForecastEditor
             yb_y_max = (int)(get_y_max(yby));
             yb_y_min = (int)(get_y_min(yby));
             //获取比例尺
-            sk_deltx = getdeltx(skpictureBox, 24);
+            sk_deltx = getdeltx(skpictureBox, 25);
             sk_delty = getdelty(skpictureBox, sk_y_max, sk_y_min);
-            // The forecast scale is built from yby.Length - 1 and divides by one less than that,
-            // so the drawn points 0 to Length - 1 reach past the right margin by one step.
-            yb_deltx = getdeltx(ybpictureBox, yby.Length - 1);
+            yb_deltx = getdeltx(ybpictureBox, yby.Length);
             yb_delty = getdelty(ybpictureBox, yb_y_max, yb_y_min);
             // The first drawing happens only after every scale is set, because drawF_Paint divides
             // by these values.
@@ -2045,7 +2043,7 @@ namespace graphicForecastEditor
                 // that reached beyond the new range are drawn past the axis.
                 yb_y_max = (int)(get_y_max(yby));
                 yb_y_min = (int)(get_y_min(yby));
-                yb_deltx = getdeltx(ybpictureBox, yby.Length - 1);
+                yb_deltx = getdeltx(ybpictureBox, yby.Length);
                 yb_delty = getdelty(ybpictureBox, yb_y_max, yb_y_min);
             }
             //绘图标题
@@ -2314,7 +2312,7 @@ namespace graphicForecastEditor
                                     {
                                         tempTime = C_cityRes.getfcsttime(C_cityRes.startfcsttime, C_cityRes.cityfcstsd[K2 + 1]);
                                         int index = (tempTime.fcsthour - 2) / 3;
-                                        C_cityRes.YBDATA[C_cityRes.currentareaindex, K1].RH[K2] = C_cityRes.getequationvalue(C_cityRes.currentareaindex, K1, 0, index, yby[K2]);
+                                        C_cityRes.YBDATA[C_cityRes.currentareaindex, K1].RH[K2] = C_cityRes.getequationvalue(C_cityRes.currentareaindex, K1, 1, index, yby[K2]);
                                     }
                                 }
                                 break;
@@ -2331,7 +2329,7 @@ namespace graphicForecastEditor
                             {
                                 tempTime = C_cityRes.getfcsttime(C_cityRes.startfcsttime, C_cityRes.cityfcstsd[K2 + 1]);
                                 int index = (tempTime.fcsthour - 2) / 3;
-                                C_cityRes.YBDATA[C_cityRes.currentareaindex, K1].DD[K2] = C_cityRes.getequationvalue(C_cityRes.currentareaindex, K1, 0, index, yby[K2]);
+                                C_cityRes.YBDATA[C_cityRes.currentareaindex, K1].DD[K2] = C_cityRes.getequationvalue(C_cityRes.currentareaindex, K1, 2, index, yby[K2]);
                             }
                         }
                     }
@@ -2461,7 +2459,7 @@ namespace graphicForecastEditor
                 {
                     yb_y_max = (int)(get_y_max(yby));
                     yb_y_min = (int)(get_y_min(yby));
-                    yb_deltx = getdeltx(ybpictureBox, yby.Length - 1);
+                    yb_deltx = getdeltx(ybpictureBox, yby.Length);
                     yb_delty = getdelty(ybpictureBox, yb_y_max, yb_y_min);
                 }
                 //绘图标题

@@ -108,11 +108,11 @@ namespace renvofen.micaps3
                                 // The list shows every forecast time of the station, preset to the
                                 // time active in the console.
                                 frmsingle.comboBox1.Text = consoleu.时次;
-                                // The left grid shows the first forecast record and the right grid
-                                // the first editable record. GetotherForcast is expected to switch
-                                // both when the time changes.
-                                frmsingle.CopypropertyGrid.SelectedObject = sinfo.FcstRest[0];
-                                frmsingle.propertyGrid1.SelectedObject = sinfo.eFcstrest[0];
+                                // The left grid shows the forecast record of that time and the right
+                                // grid its editable record. GetotherForcast switches both when the
+                                // time changes.
+                                frmsingle.CopypropertyGrid.SelectedObject = sinfo.FcstRest[frmsingle.comboBox1.SelectedIndex];
+                                frmsingle.propertyGrid1.SelectedObject = sinfo.eFcstrest[frmsingle.comboBox1.SelectedIndex];
                                 frmsingle.comboBox1.SelectedIndexChanged += new EventHandler(GetotherForcast);
                                 frmsingle.button1.Click += new EventHandler(RedrawStationA);
                                 frmsingle.Refresh();
@@ -888,8 +888,8 @@ namespace renvofen.micaps3
                             // window works on the zone that was clicked.
                             graphicForecastEditor.C_cityRes.currentareaindex = finallyno;
                             z = new graphicForecastEditor.zsdz();
-                            z.保存返回ToolStripMenuItem.Click += new EventHandler(保存返回ToolStripMenuItem_Click);
-                            z.放弃返回ToolStripMenuItem.Click += new EventHandler(放弃返回ToolStripMenuItem_Click);
+                            graphicForecastEditor.zsdz.保存返回 = new EventHandler(保存返回ToolStripMenuItem_Click);
+                            graphicForecastEditor.zsdz.放弃返回 = new EventHandler(放弃返回ToolStripMenuItem_Click);
                             z.Show();
                             break;
                     }
@@ -1195,7 +1195,7 @@ namespace renvofen.micaps3
                             bool flag1 = IsinputRight(value);
                             if (flag1 == false)
                                 return;
-                            changeProperty(sarry, carry, value, int.Parse(value), 0);
+                            changeProperty(sarry, carry, value, (int)float.Parse(value), 0);
                             RedrawStation();
                             break;
                     }

@@ -42,23 +42,23 @@ namespace renvofen.micaps3
             else
             {
                 this.cz.textBox1.ForeColor = Color.Green;
-                this.cz.button2.Enabled = false;
+                this.cz.button2.Enabled = true;
             }
         }
 
         private void 放弃返回ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            z.Dispose();
+            ((Form)sender).Dispose();
             z = null;
         }
 
         private void 保存返回ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // The edited data is converted before the refresh so the map shows the saved values; z
-            // is disposed only after that.
+            // The edited data is converted before the refresh so the map shows the saved values; the
+            // zone editor is disposed only after that.
             dataconversion.conversion2(C_cityRes.YBDATA);
             map.GraphicsData.Refresh();
-            z.Dispose();
+            ((Form)sender).Dispose();
             z = null;
         }
 

@@ -126,7 +126,7 @@ namespace renvofen.micaps3
         {
             // This saves two INI files from the group lists. listBox1 must hold district lines
             // followed by a "*group" marker, as built by agbutton1_Click.
-            if (ag.listBox1.Items[0].ToString() != null)
+            if (ag.listBox1.Items.Count != 0)
             {
                 int numd = 1;
                 int sumd = 0;
@@ -186,10 +186,9 @@ namespace renvofen.micaps3
                         if (ag.listBoxstation.Items[i].ToString().StartsWith("*"))
                         {
                             numberdiamond++;
-                            // This total for the new zone is provisional. It uses the previous
-                            // zone's count and is overwritten by the first station that follows. A
-                            // zone with only its starred station keeps this value.
-                            FengquFilenx.WriteInt(numberdiamond.ToString() + "区", "总站数", diamondcount + 1);
+                            // A new zone starts with its starred station alone; each station that
+                            // follows raises the count.
+                            FengquFilenx.WriteInt(numberdiamond.ToString() + "区", "总站数", 1);
                             FengquFilenx.WriteInt("分区信息", "气候相似区", numberdiamond);
                             FengquFilenx.WriteString(numberdiamond.ToString() + "区", "站点1", ag.listBoxstation.Items[i].ToString().Substring(1, 5));
                             diamondcount = 0;

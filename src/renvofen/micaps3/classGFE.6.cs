@@ -459,11 +459,11 @@ namespace renvofen.micaps3
                             czStations[i].eFcstrest[l].totalCloud = (float)(czStations[i].eFcstrest[l].totalCloud + s.eFcstrest[l].totalCloud / (distance_2(czStations[i], s)));
                             czStations[i].eFcstrest[l].totalCloud12 = (float)(czStations[i].eFcstrest[l].totalCloud12 + s.eFcstrest[l].totalCloud12 / (distance_2(czStations[i], s)));
                             czStations[i].eFcstrest[l].visibility = (float)(czStations[i].eFcstrest[l].visibility + s.eFcstrest[l].visibility / (distance_2(czStations[i], s)));
-                            height += 1 / distance_2(czStations[i], s);
                         }
+                        height += s.Hig / distance_2(czStations[i], s);
                         qzhe += 1 / distance_2(s, czStations[i]);//求权重系数
-                        height = (czStations[i].Hig - height / qzhe) * (-0.0065);
                     }
+                    height = (czStations[i].Hig - height / qzhe) * (-0.0065);
                     for (int i1 = 0; i1 < czStations[i].eFcstrest.Length; i1++)//依据权重系数，求站点预报信息
                     {
                         czStations[i].eFcstrest[i1].dd = (float)(czStations[i].eFcstrest[i1].dd / qzhe);

@@ -228,6 +228,7 @@ namespace renvofen.micaps3
             {
                 Countys = this.readbasemap(tempfilename);
                 BaseMapFileName = tempfilename;
+                property.底图文件 = tempfilename;
             }
             //read the regionPath   and regionpath counties
             strRegoionPath = gefIni.ReadString("设置", "面订正分区文件", "");
@@ -410,11 +411,11 @@ namespace renvofen.micaps3
                 BaseMapFileName = property.底图文件;
             }
 
-            // A changed station file is saved to GFE.ini and the forecast is read again with a
-            // fresh reader. StationPath is not updated here, so this branch repeats on every draw
-            // until ReadFile sets it again.
+            // A changed station file is saved to GFE.ini and the forecast is read again, once, with
+            // a fresh reader.
             if (((property.站点文件 != null) && (StationPath != property.站点文件)))
             {
+                StationPath = property.站点文件;
                 IniFile ini = new IniFile(AppDomain.CurrentDomain.BaseDirectory + "modual\\graphicforecasteditor\\GFE.ini");
                 ini.WriteString("设置", "站点信息文件", property.站点文件);
                 c = new graphicForecastEditor.ClassrffcReader();
