@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using HostWindow;
@@ -77,18 +78,28 @@ namespace graphicForecastEditor.Tests
             Host.SendMouse(button, 0, (int)Math.Round(x), (int)Math.Round(y));
         }
 
-        /// <summary>Runs the action on the first open form of type T once it shows (a modal dialog is answered so).</summary>
+        private static readonly System.Collections.Generic.Queue<Func<Form, bool>> answers = new System.Collections.Generic.Queue<Func<Form, bool>>();
+        private static Timer timer;
+
+        /// <summary>Queues an answer: the action runs on the next shown form of type T (modal dialogs are answered so, in order).</summary>
         public static void Answer<T>(Action<T> action) where T : Form
         {
-            Timer timer = new Timer { Interval = 50 };
+            Answer(f => f is T, f => action((T)f));
+        }
+
+        public static void Answer(Func<Form, bool> match, Action<Form> action)
+        {
+            answers.Enqueue(f => { if (!match(f)) return false; action(f); return true; });
+            if (timer != null) return;
+            timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
+                if (answers.Count == 0) return;
                 foreach (Form f in Application.OpenForms)
                 {
-                    if (f is T && f.Visible)
+                    if (f.Visible && f.IsHandleCreated && answers.Peek()(f))
                     {
-                        timer.Stop();
-                        action((T)f);
+                        answers.Dequeue();
                         return;
                     }
                 }
@@ -96,14 +107,60 @@ namespace graphicForecastEditor.Tests
             timer.Start();
         }
 
-        /// <summary>Answers the next message box with the given button text.</summary>
+        /// <summary>Answers the next message box.</summary>
         public static void AnswerMessage(DialogResult result)
         {
-            Answer<Form>(f => { if (f.GetType().Name.Contains("MessageBox")) { f.DialogResult = result; } });
+            Answer(f => f.GetType().Name.Contains("MessageBox"), f => f.DialogResult = result);
         }
+
+        /// <summary>Answers the next file dialog with the file name.</summary>
+        public static void AnswerFile(string path)
+        {
+            Answer(f => f.GetType().FullName.Contains("FileDialog") || f.GetType().Name == "DialogForm", f =>
+            {
+                foreach (Control c in All(f))
+                    if (c is ComboBox && c.Name == "fileNameComboBox" || c.GetType().Name == "FileNameComboBox") c.Text = path;
+                foreach (Control c in All(f))
+                    if (c is Button && ((Button)c).DialogResult == DialogResult.None && (c.Text.Contains("Save") || c.Text.Contains("Open") || c.Text.Contains("保存") || c.Text.Contains("打开"))) ((Button)c).PerformClick();
+            });
+        }
+
+        public static System.Collections.Generic.IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control d in All(c)) yield return d;
+            }
+        }
+
+        /// <summary>Answers the next input box with the text.</summary>
+        public static void AnswerInput(string text)
+        {
+            Answer(f => All(f).Any(c => c is TextBox), f =>
+            {
+                All(f).OfType<TextBox>().First().Text = text;
+                f.DialogResult = DialogResult.OK;
+            });
+        }
+
+        /// <summary>Counts the pixels of a colour in the text box beside a station on the map.</summary>
+        public int PixelsBeside(float lon, float lat, Func<System.Drawing.Color, bool> colour)
+        {
+            float x, y;
+            Host.Map.ScrTY(lon, lat, out x, out y);
+            int count = 0;
+            for (int i = (int)x + 2; i < x + 45; i++)
+                for (int j = (int)y + 2; j < y + 22; j++)
+                    if (colour(Host.Map.ViewWidget.glControl.Buffer.GetPixel(i, j))) count++;
+            return count;
+        }
+
+        public static bool Red(System.Drawing.Color c) { return c.R > 200 && c.G < 80 && c.B < 80; }
 
         public void Dispose()
         {
+            answers.Clear();
             Host.Close();
             Host.Dispose();
             File.WriteAllText(Ini, savedIni, Encoding.Default);
