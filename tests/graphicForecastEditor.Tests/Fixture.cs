@@ -137,7 +137,7 @@ namespace graphicForecastEditor.Tests
         /// <summary>Answers the next input box with the text.</summary>
         public static void AnswerInput(string text)
         {
-            Answer(f => All(f).Any(c => c is TextBox), f =>
+            Answer(f => f.Modal && All(f).Any(c => c is TextBox), f =>
             {
                 All(f).OfType<TextBox>().First().Text = text;
                 f.DialogResult = DialogResult.OK;
