@@ -82,14 +82,15 @@ namespace graphicForecastEditor.Tests
         private static Timer timer;
 
         /// <summary>Queues an answer: the action runs on the next shown form of type T (modal dialogs are answered so, in order).</summary>
-        public static void Answer<T>(Action<T> action) where T : Form
+        public static void Answer<T>(Action<T> action, bool later = false) where T : Form
         {
-            Answer(f => f is T, f => action((T)f));
+            Answer(f => f is T, f => action((T)f), later);
         }
 
-        public static void Answer(Func<Form, bool> match, Action<Form> action)
+        public static void Answer(Func<Form, bool> match, Action<Form> action, bool later = false)
         {
-            answers.Enqueue(f => { if (!match(f)) return false; action(f); return true; });
+            // Later: the action runs after the tick returns, so a dialog it opens can be answered in turn.
+            answers.Enqueue(f => { if (!match(f)) return false; if (later) f.BeginInvoke(new Action(() => action(f))); else action(f); return true; });
             if (timer != null) return;
             timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
@@ -122,7 +123,7 @@ namespace graphicForecastEditor.Tests
                     if (c is ComboBox && c.Name == "fileNameComboBox" || c.GetType().Name == "FileNameComboBox") c.Text = path;
                 foreach (Control c in All(f))
                     if (c is Button && ((Button)c).DialogResult == DialogResult.None && (c.Text.Contains("Save") || c.Text.Contains("Open") || c.Text.Contains("保存") || c.Text.Contains("打开"))) ((Button)c).PerformClick();
-            });
+            }, false);
         }
 
         public static System.Collections.Generic.IEnumerable<Control> All(Control parent)
@@ -132,6 +133,13 @@ namespace graphicForecastEditor.Tests
                 yield return c;
                 foreach (Control d in All(c)) yield return d;
             }
+        }
+
+        /// <summary>Clicks a control that has no PerformClick, such as a LinkLabel.</summary>
+        public static void ClickControl(Control control)
+        {
+            typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(control, new object[] { EventArgs.Empty });
         }
 
         /// <summary>Answers the next input box with the text.</summary>
