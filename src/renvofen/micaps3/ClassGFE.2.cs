@@ -1106,6 +1106,7 @@ namespace renvofen.micaps3
                                 if (c.IsDiamond)
                                 {
                                     frmsave = new frmSave();
+                                    frmsave.textBox1.Text = gefIni.ReadString("预报文件路径", "保存路径", "") + OpenedFileName;
                                     frmsave.button2.Click += new EventHandler(save8);
                                     frmsave.ShowDialog();
                                 }
