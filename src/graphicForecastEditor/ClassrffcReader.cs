@@ -291,9 +291,10 @@ namespace graphicForecastEditor
             int totalforTimes = -1;
             // A file whose first non-blank line begins with "diamond 8" is a city forecast.
             string head = "";
-            foreach (string line in File.ReadAllLines(rffcFileName, System.Text.Encoding.Default))
+            foreach (string line in File.ReadLines(rffcFileName, System.Text.Encoding.Default))
             {
-                if (head == "") head = line.Trim();
+                head = line.Trim();
+                if (head != "") break;
             }
             IsDiamond = head.StartsWith(new dimon8().head);
 

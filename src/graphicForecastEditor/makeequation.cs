@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using renvofen.micaps3;
@@ -94,8 +95,8 @@ namespace graphicForecastEditor
                                     }
                                     if (dx.Count == 0)
                                         continue;
-                                    xs.Add(q == 0 ? Max(dx) : -Max(dx.ConvertAll(v => -v)));
-                                    ys.Add(q == 0 ? Max(dy) : -Max(dy.ConvertAll(v => -v)));
+                                    xs.Add(q == 0 ? dx.Max() : dx.Min());
+                                    ys.Add(q == 0 ? dy.Max() : dy.Min());
                                 }
                             }
                             float a, b;
@@ -107,14 +108,6 @@ namespace graphicForecastEditor
                     }
                 }
             }
-        }
-
-        private static float Max(List<float> values)
-        {
-            float max = float.MinValue;
-            foreach (float v in values)
-                max = Math.Max(max, v);
-            return max;
         }
 
         /// <summary>
