@@ -120,7 +120,7 @@ namespace graphicForecastEditor.Tests
             Answer(f => f.GetType().FullName.Contains("FileDialog") || f.GetType().Name == "DialogForm", f =>
             {
                 foreach (Control c in All(f))
-                    if (c is ComboBox && c.Name == "fileNameComboBox" || c.GetType().Name == "FileNameComboBox") c.Text = path;
+                    if (c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle != ComboBoxStyle.DropDownList) c.Text = path;
                 foreach (Control c in All(f))
                     if (c is Button && ((Button)c).DialogResult == DialogResult.None && (c.Text.Contains("Save") || c.Text.Contains("Open") || c.Text.Contains("保存") || c.Text.Contains("打开"))) ((Button)c).PerformClick();
             }, false);

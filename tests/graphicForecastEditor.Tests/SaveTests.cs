@@ -51,5 +51,52 @@ namespace graphicForecastEditor.Tests
                 Assert.Equal(60f, Station(0).eFcstrest[0].相对湿度);
             }
         }
+
+        [Fact]
+        public void OkToolSavesAFileThatReadsBackWithTheEdits()
+        {
+            using (Fixture f = new Fixture())
+            {
+                Station(1).eFcstrest[1].温度 = 31.5f;
+                Station(1).eFcstrest[0].气压 = 1005.5f;
+                string saved = f.Dir + "out.TXT";
+                Fixture.AnswerMessage(DialogResult.Yes);
+                Fixture.Answer<FormCZ>(d => d.button1.PerformClick());
+                Fixture.AnswerFile(saved);
+                Fixture.AnswerMessage(DialogResult.OK);
+                f.Click("ok", 118, 41);
+                ClassrffcReader reader = new ClassrffcReader();
+                reader.ReadStationA(saved);
+                Assert.Equal(new[] { "54511", "54527", "54513" }, reader.arryStations.Select(s => s.ID));
+                Assert.Equal(31.5f, reader.arryStations[1].eFcstrest[1].温度);
+                Assert.Equal(1005.5f, reader.arryStations[1].eFcstrest[0].气压);
+            }
+        }
+
+        [Fact]
+        public void InterpolationWeightsByInverseSquareDistanceWithHeightCorrection()
+        {
+            using (Fixture f = new Fixture())
+            {
+                string towns = f.Write("towns.txt", "城镇站点表\n2\n54511 北京 116.47 39.80 31.3\nA1001 某镇 116.77 39.44 112.0");
+                new IniFile(Fixture.Ini).WriteString("设置", "需插值输出站点文件", towns);
+                string saved = f.Dir + "result.TXT";
+                Fixture.AnswerMessage(DialogResult.Yes);
+                Fixture.Answer<FormCZ>(d => d.button2.PerformClick());
+                Fixture.AnswerFile(saved);
+                Fixture.AnswerMessage(DialogResult.OK);
+                f.Click("ok", 118, 41);
+                f.Write("townlist.txt", "2\n54511 北京 116.47 39.80 31.3\nA1001 某镇 116.77 39.44 112.0");
+                new IniFile(Fixture.Ini).WriteString("设置", "站点信息文件", f.Name + "townlist.txt");
+                ClassrffcReader reader = new ClassrffcReader();
+                reader.ReadStationA(saved);
+                Assert.Equal(23f, reader.arryStations[0].eFcstrest[0].温度);
+                double[] t = { 23, 24, 22 }, h = { 31.3, 2.5, 12.0 }, lon = { 116.47, 117.07, 116.70 }, lat = { 39.80, 39.08, 39.50 };
+                double[] d2 = t.Select((v, i) => (116.77 - lon[i]) * (116.77 - lon[i]) + (39.44 - lat[i]) * (39.44 - lat[i])).ToArray();
+                double w = d2.Sum(d => 1 / d);
+                double temp = t.Select((v, i) => v / d2[i]).Sum() / w + (112.0 - h.Select((v, i) => v / d2[i]).Sum() / w) * -0.0065;
+                Assert.Equal(temp, reader.arryStations[1].eFcstrest[0].温度, 1);
+            }
+        }
     }
 }
