@@ -169,6 +169,7 @@ namespace graphicForecastEditor.Tests
         public void Dispose()
         {
             answers.Clear();
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(form => form != Host).ToList()) form.Dispose();
             Host.Close();
             Host.Dispose();
             File.WriteAllText(Ini, savedIni, Encoding.Default);

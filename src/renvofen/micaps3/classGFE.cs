@@ -124,8 +124,8 @@ namespace renvofen.micaps3
                 {
                     MessageBox.Show("载入文件错误，请检查中央台和本省预报文件是否正确！");
                 }
-                deployPath = AppDomain.CurrentDomain.BaseDirectory + "modual\\graphicforecasteditor";
             }
+            deployPath = AppDomain.CurrentDomain.BaseDirectory + "modual\\graphicforecasteditor";
         }
         public override void beforeDispose()
         {
