@@ -26,6 +26,7 @@ namespace HostWindow
             ClientSize = new Size(1100, 700);
             Map = new MapView(minLon, maxLon, minLat, maxLat);
             Map.ViewWidget.Dock = DockStyle.Fill;
+            toolStrip.LayoutStyle = ToolStripLayoutStyle.Flow;
             propertyGrid.Dock = DockStyle.Right;
             propertyGrid.Width = 260;
             propertyGrid.PropertyValueChanged += (s, e) => Map.GraphicsData.Refresh();
