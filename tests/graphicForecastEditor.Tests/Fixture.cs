@@ -17,6 +17,8 @@ namespace graphicForecastEditor.Tests
         static Fixture()
         {
             // The test host's base folder has no trailing separator, as the layer's paths expect.
+            // Mono's file dialog can open on the desktop folder and stops with a message where it is missing.
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
             string appBase = AppDomain.CurrentDomain.BaseDirectory;
             if (!appBase.EndsWith("/"))
             {

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -23,10 +24,13 @@ namespace graphicForecastEditor.Tests
                     d.button1.PerformClick();
                     d.Close();
                 });
-                f.Click("twopoint", 116.47f, 39.80f);
-                f.Click("twopoint", 117.07f, 39.08f);
-                Assert.Equal(new[] { 10f, 20f }, new[] { Station(0), Station(1) }.Select(s => s.eFcstrest[0].温度));
-                Assert.InRange(Station(2).eFcstrest[0].温度, 10.1f, 19.9f);
+                // The ends lie a tenth beyond 54511 and 54527 on the line through them, so both are in the strip.
+                f.Click("twopoint", 116.41f, 39.872f);
+                f.Click("twopoint", 117.13f, 39.008f);
+                Assert.InRange(Station(0).eFcstrest[0].温度, 10.5f, 11.2f);
+                Assert.InRange(Station(1).eFcstrest[0].温度, 18.8f, 19.5f);
+                Assert.InRange(Station(2).eFcstrest[0].温度, Station(0).eFcstrest[0].温度, Station(1).eFcstrest[0].温度);
+                Assert.All(classGFE.c.arryStations, s => Assert.Equal(s.eFcstrest[0].温度, (float)Math.Round(s.eFcstrest[0].温度, 1)));
             }
         }
 
