@@ -9,8 +9,6 @@ namespace graphicForecastEditor.Tests
 {
     public class EditTests
     {
-        private static StationInfo Station(int i) { return classGFE.c.arryStations[i]; }
-
         [Fact]
         public void SingleToolLeftShowsAndEditsTheConsolesLeadTime()
         {
@@ -26,8 +24,8 @@ namespace graphicForecastEditor.Tests
                     d.Close();
                 });
                 f.Click("single", 116.47f, 39.80f);
-                Assert.Same(Station(0).FcstRest[1], shown);
-                Assert.Equal(27.5f, Station(0).eFcstrest[1].温度);
+                Assert.Same(Fixture.Station(0).FcstRest[1], shown);
+                Assert.Equal(27.5f, Fixture.Station(0).eFcstrest[1].温度);
             }
         }
 
@@ -40,7 +38,7 @@ namespace graphicForecastEditor.Tests
                 Frmone window = f.Host.Map.ViewWidget.glControl.Controls.OfType<Frmone>().Single();
                 window.dataGridView1.Rows[0].Cells[1].Value = "19.5";
                 window.button2.PerformClick();
-                Assert.Equal(19.5f, Station(1).eFcstrest[0].温度);
+                Assert.Equal(19.5f, Fixture.Station(1).eFcstrest[0].温度);
                 Assert.True(window.IsDisposed);
             }
         }
@@ -52,10 +50,10 @@ namespace graphicForecastEditor.Tests
             {
                 Fixture.AnswerInput("23.5");
                 f.Click("xiugai", 116.70f, 39.50f);
-                Assert.Equal(23.5f, Station(2).eFcstrest[0].温度);
+                Assert.Equal(23.5f, Fixture.Station(2).eFcstrest[0].温度);
                 Fixture.AnswerInput("abc");
                 f.Click("xiugai", 116.70f, 39.50f);
-                Assert.Equal(23.5f, Station(2).eFcstrest[0].温度);
+                Assert.Equal(23.5f, Fixture.Station(2).eFcstrest[0].温度);
             }
         }
 
@@ -177,13 +175,12 @@ namespace graphicForecastEditor.Tests
                 Fixture.Answer<regionCorrect>(d =>
                 {
                     listed = d.listBox1.Items.Cast<string>().ToArray();
-                    d.comboBox1.SelectedIndex = 2;
+                    d.comboBox1.SelectedIndex = 3;
                     d.button1.PerformClick();
                 });
                 f.Click("selectregion", 116.0f, 40.5f);
                 Assert.Equal(new[] { "54511[北京]", "54513[廊坊]" }, listed);
-                Assert.Equal(new[] { 90f, 90f, 90f }, new[] { 0, 2 }.Select(i => Station(i).eFcstrest[0].风向).Concat(new[] { 90f }));
-                Assert.Equal(90f, Station(1).eFcstrest[0].风向);
+                Assert.Equal(new[] { 135f, 90f, 135f }, classGFE.c.arryStations.Select(s => s.eFcstrest[0].风向));
             }
         }
 

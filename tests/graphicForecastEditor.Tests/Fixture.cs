@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using HostWindow;
+using graphicForecastEditor;
 using renvofen.micaps3;
 using Xunit;
 
@@ -63,6 +64,12 @@ namespace graphicForecastEditor.Tests
             return head + " 2 21\n"
                 + "3 " + t3.ToString("0.0") + " 60.0 90.0 3.4 1005.0 0.0 20.0 10.0 1.0 20.0 28.0 18.0 80.0 40.0 0.0 0.0 30.0 10.0 1.0 90.0 3.0\n"
                 + "6 " + t6.ToString("0.0") + " 55.0 135.0 2.0 1004.0 0.0 20.0 10.0 1.0 20.0 28.0 18.0 80.0 40.0 0.0 0.0 30.0 10.0 1.0 90.0 3.0\n";
+        }
+
+        /// <summary>The i-th loaded station.</summary>
+        public static StationInfo Station(int i)
+        {
+            return classGFE.c.arryStations[i];
         }
 
         public string Write(string name, string text)

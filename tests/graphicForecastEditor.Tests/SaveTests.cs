@@ -10,8 +10,6 @@ namespace graphicForecastEditor.Tests
 {
     public class SaveTests
     {
-        private static StationInfo Station(int i) { return classGFE.c.arryStations[i]; }
-
         [Fact]
         public void TwopointToolCorrectsAlongTheStrip()
         {
@@ -27,9 +25,9 @@ namespace graphicForecastEditor.Tests
                 // The ends lie a tenth beyond 54511 and 54527 on the line through them, so both are in the strip.
                 f.Click("twopoint", 116.41f, 39.872f);
                 f.Click("twopoint", 117.13f, 39.008f);
-                Assert.InRange(Station(0).eFcstrest[0].温度, 10.5f, 11.2f);
-                Assert.InRange(Station(1).eFcstrest[0].温度, 18.8f, 19.5f);
-                Assert.InRange(Station(2).eFcstrest[0].温度, Station(0).eFcstrest[0].温度, Station(1).eFcstrest[0].温度);
+                Assert.InRange(Fixture.Station(0).eFcstrest[0].温度, 10.5f, 11.2f);
+                Assert.InRange(Fixture.Station(1).eFcstrest[0].温度, 18.8f, 19.5f);
+                Assert.InRange(Fixture.Station(2).eFcstrest[0].温度, Fixture.Station(0).eFcstrest[0].温度, Fixture.Station(1).eFcstrest[0].温度);
                 Assert.All(classGFE.c.arryStations, s => Assert.Equal(s.eFcstrest[0].温度, (float)Math.Round(s.eFcstrest[0].温度, 1)));
             }
         }
@@ -46,13 +44,13 @@ namespace graphicForecastEditor.Tests
                 Fixture.Answer<SelectFunc>(d => Fixture.ClickControl(d.linkLabel1), true);
                 Fixture.AnswerMessage(DialogResult.OK);
                 f.Click("cancel", 118, 41);
-                Assert.Equal(new[] { 23f, 0f, 0f }, new[] { Station(0).eFcstrest[0].温度, Station(0).eFcstrest[1].温度, Station(0).eFcstrest[0].相对湿度 });
+                Assert.Equal(new[] { 23f, 0f, 0f }, new[] { Fixture.Station(0).eFcstrest[0].温度, Fixture.Station(0).eFcstrest[1].温度, Fixture.Station(0).eFcstrest[0].相对湿度 });
                 Fixture.Answer<SelectFunc>(d => { d.checkBox1.Checked = false; Fixture.ClickControl(d.linkLabel3); });
                 f.Click("cancel", 118, 41);
-                Assert.Equal(25f, Station(0).eFcstrest[1].温度);
+                Assert.Equal(25f, Fixture.Station(0).eFcstrest[1].温度);
                 Fixture.Answer<SelectFunc>(d => { d.checkBox1.Checked = false; Fixture.ClickControl(d.linkLabel2); });
                 f.Click("cancel", 118, 41);
-                Assert.Equal(60f, Station(0).eFcstrest[0].相对湿度);
+                Assert.Equal(60f, Fixture.Station(0).eFcstrest[0].相对湿度);
             }
         }
 
@@ -61,14 +59,10 @@ namespace graphicForecastEditor.Tests
         {
             using (Fixture f = new Fixture())
             {
-                Station(1).eFcstrest[1].温度 = 31.5f;
-                Station(1).eFcstrest[0].气压 = 1005.5f;
+                Fixture.Station(1).eFcstrest[1].温度 = 31.5f;
+                Fixture.Station(1).eFcstrest[0].气压 = 1005.5f;
                 string saved = f.Dir + "out.TXT";
-                Fixture.AnswerMessage(DialogResult.Yes);
-                Fixture.Answer<FormCZ>(d => d.button1.PerformClick());
-                Fixture.AnswerFile(saved);
-                Fixture.AnswerMessage(DialogResult.OK);
-                f.Click("ok", 118, 41);
+                SaveWithOkTool(f, saved, d => d.button1.PerformClick());
                 ClassrffcReader reader = new ClassrffcReader();
                 reader.ReadStationA(saved);
                 Assert.Equal(new[] { "54511", "54527", "54513" }, reader.arryStations.Select(s => s.ID));
@@ -85,11 +79,7 @@ namespace graphicForecastEditor.Tests
                 string towns = f.Write("towns.txt", "城镇站点表\n2\n54511 北京 116.47 39.80 31.3\nA1001 某镇 116.77 39.44 112.0");
                 new IniFile(Fixture.Ini).WriteString("设置", "需插值输出站点文件", towns);
                 string saved = f.Dir + "result.TXT";
-                Fixture.AnswerMessage(DialogResult.Yes);
-                Fixture.Answer<FormCZ>(d => d.button2.PerformClick());
-                Fixture.AnswerFile(saved);
-                Fixture.AnswerMessage(DialogResult.OK);
-                f.Click("ok", 118, 41);
+                SaveWithOkTool(f, saved, d => d.button2.PerformClick());
                 f.Write("townlist.txt", "2\n54511 北京 116.47 39.80 31.3\nA1001 某镇 116.77 39.44 112.0");
                 new IniFile(Fixture.Ini).WriteString("设置", "站点信息文件", f.Name + "townlist.txt");
                 ClassrffcReader reader = new ClassrffcReader();
@@ -101,6 +91,16 @@ namespace graphicForecastEditor.Tests
                 double temp = t.Select((v, i) => v / d2[i]).Sum() / w + (112.0 - h.Select((v, i) => v / d2[i]).Sum() / w) * -0.0065;
                 Assert.Equal(temp, reader.arryStations[1].eFcstrest[0].温度, 1);
             }
+        }
+
+        /// <summary>The OK tool: Yes to the question, the action on FormCZ, the file name, the saved message.</summary>
+        private static void SaveWithOkTool(Fixture f, string file, Action<FormCZ> town)
+        {
+            Fixture.AnswerMessage(DialogResult.Yes);
+            Fixture.Answer(town);
+            Fixture.AnswerFile(file);
+            Fixture.AnswerMessage(DialogResult.OK);
+            f.Click("ok", 118, 41);
         }
     }
 }
