@@ -185,6 +185,43 @@ namespace graphicForecastEditor.Tests
         }
 
         [Fact]
+        public void AreaDialogsWithNothingPickedChangeNoWindOrWeather()
+        {
+            using (Fixture f = new Fixture())
+            {
+                consoleF.num = 2;
+                string caption = null;
+                Fixture.Answer<regionCorrect>(d =>
+                {
+                    d.textBox1.Text = "10";
+                    d.textBox2.Text = "20";
+                    d.button1.PerformClick();
+                    d.textBox1.Text = d.textBox2.Text = "";
+                    d.numericUpDown1.Value = 10;
+                    d.button1.PerformClick();
+                }, true);
+                Fixture.Answer(m => m.GetType().Name.Contains("MessageBox"), m => { caption = m.Text; m.DialogResult = DialogResult.OK; });
+                DrawArea(f, "addline", 116.0f, 39.3f, 117.0f, 40.2f);
+                Assert.Equal("精细化预报订正平台V1.0", caption);
+                Assert.Equal(new[] { 100f, 90f, 100f }, classGFE.c.arryStations.Select(s => s.eFcstrest[0].风向));
+
+                Fixture.Answer<regionCorrect>(d => { d.button1.PerformClick(); d.Close(); });
+                f.Click("selectregion", 116.0f, 40.5f);
+                Assert.Equal(new[] { 100f, 90f, 100f }, classGFE.c.arryStations.Select(s => s.eFcstrest[0].风向));
+
+                consoleF.num = 8;
+                Fixture.Answer<regionCorrect>(d =>
+                {
+                    d.numericUpDown1.Value = 3;
+                    d.button1.PerformClick();
+                    d.Close();
+                });
+                DrawArea(f, "addline", 116.0f, 39.3f, 117.0f, 40.2f);
+                Assert.All(classGFE.c.arryStations, s => Assert.Equal(1f, s.eFcstrest[0].天气现象));
+            }
+        }
+
+        [Fact]
         public void GeometryHelpers()
         {
             graphicforecasteditorTestFormat.HaveTestFormat = true;

@@ -555,12 +555,12 @@ namespace renvofen.micaps3
 		{
 			/*------触发企图修改选中站点的要素-----------*/
 			//2013-6-7天气序号为整数
-			if (consoleu.要素.Contains("天气"))
+			if (consoleu.要素.Contains("天气") && frmRegion.comboBox1.SelectedIndex != -1)
 			{
 				// Weather is stored by its list index, so the text is replaced with that index.
 				frmRegion.comboBox1.Text = frmRegion.comboBox1.SelectedIndex.ToString();
 			}
-			if (consoleu.要素.Contains("风向"))
+			if (consoleu.要素.Contains("风向") && frmRegion.comboBox1.SelectedIndex != -1)
 			{
 				// Wind direction choices are 45° apart, so index 2 gives 90.
 				int tempint = frmRegion.comboBox1.SelectedIndex * 45;
@@ -618,17 +618,19 @@ namespace renvofen.micaps3
 					{
 						frmregionc.comboBox1.Text = frmregionc.comboBox1.SelectedIndex.ToString();
 					}else{
+						// With nothing picked an increment has no weather code to apply to.
+						frmregionc.numericUpDown1.Value = 0;
 						// Typed text is accepted as a weather index only if it is all digits and
 						// inside the item range.
 						Match match = Regex.Match(frmregionc.comboBox1.Text, @"[^0-9]");
-						if (!match.Success && frmregionc.comboBox1.Items.Count > Convert.ToInt32(frmregionc.comboBox1.Text.Trim())
+						if (!match.Success && frmregionc.comboBox1.Text != "" && frmregionc.comboBox1.Items.Count > Convert.ToInt32(frmregionc.comboBox1.Text.Trim())
 						    && Convert.ToInt32(frmregionc.comboBox1.Text.Trim()) >-1)
 						{
 							frmregionc.comboBox1.SelectedIndex = Convert.ToInt32(frmregionc.comboBox1.Text.Trim());
 						}
 					}
 				}
-				if (consoleu.要素.Contains("风向"))
+				if (consoleu.要素.Contains("风向") && frmregionc.comboBox1.SelectedIndex != -1)
 				{
 					int tempint = frmregionc.comboBox1.SelectedIndex * 45;
 					frmregionc.comboBox1.Text = tempint.ToString();
