@@ -123,9 +123,9 @@ namespace graphicForecastEditor
             int i = 0;
             //读取站点信息配置文件
             stpath = GFEini.ReadString("设置", "站点信息文件", "");
-            // A second character other than ':' is taken as a relative path and joined to the
-            // module folder. Paths of two characters or fewer are used as given.
-            if (stpath != null && stpath.Length > 2 && stpath.Substring(1, 1) != ":")
+            // A path that is not rooted is taken as relative and joined to the module folder. Paths
+            // of two characters or fewer are used as given.
+            if (stpath != null && stpath.Length > 2 && !Path.IsPathRooted(stpath))
             {
                 stpath = System.AppDomain.CurrentDomain.BaseDirectory + @"\modual\graphicforecasteditor\" + stpath;
             }
@@ -442,7 +442,7 @@ namespace graphicForecastEditor
             }
             //读取站点信息配置文件
             stpath = GFEini.ReadString("设置", "站点信息文件", "");
-            if (stpath!= null && stpath.Length>2 && stpath.Substring(1,1)!=":")
+            if (stpath!= null && stpath.Length>2 && !Path.IsPathRooted(stpath))
             {
                 stpath =System.AppDomain.CurrentDomain.BaseDirectory +@"\modual\graphicforecasteditor\"+ stpath;
             }

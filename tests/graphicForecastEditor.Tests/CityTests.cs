@@ -40,17 +40,14 @@ namespace graphicForecastEditor.Tests
                 f.Host.OpenFile(CityFile(f));
                 f.Click("console", 118, 41);
                 classGFE.c.arrayStationscity[1].前12小时温度 = 31.5f;
+                System.IO.Directory.CreateDirectory(f.Dir + "saved");
+                new IniFile(Fixture.Ini).WriteString("预报文件路径", "保存路径", f.Dir + "saved/");
                 Fixture.AnswerMessage(DialogResult.Yes);
-                Fixture.Answer<frmSave>(d =>
-                {
-                    Assert.EndsWith("city.txt", d.textBox1.Text);
-                    d.textBox1.Text = f.Dir + "saved.txt";
-                    d.button2.PerformClick();
-                }, true);
+                Fixture.Answer<frmSave>(d => d.button2.PerformClick(), true);
                 Fixture.AnswerMessage(DialogResult.OK);
                 f.Click("ok", 118, 41);
                 ClassrffcReader reader = new ClassrffcReader();
-                reader.ReadStationA(f.Dir + "saved.txt");
+                reader.ReadStationA(f.Dir + "saved/city.txt");
                 Assert.True(reader.IsDiamond);
                 Assert.Equal(new[] { "54511", "54527" }, reader.arrayStationscity.Select(s => s.ID));
                 Assert.Equal(31.5f, reader.arrayStationscity[1].前12小时温度);

@@ -62,15 +62,17 @@ namespace graphicForecastEditor.Tests
         }
 
         [Fact]
-        public void PropertyGridStationFileIsWrittenAndReadOnce()
+        public void PropertyGridRegionAndStationFilesAreRead()
         {
             using (Fixture f = new Fixture())
             {
                 C_GRAPHICFORECASTEDITOR_Property property = (C_GRAPHICFORECASTEDITOR_Property)f.Host.Layer.GetPropertyInstance();
-                f.Write("station2.txt", "1\n54511 首都 116.47 39.80 31.3");
-                property.站点文件 = f.Name + "station2.txt";
+                property.分区文件 = f.Write("region2.ini", "[面订正分区信息]\n总区数=2\n行政区总数=2\n[1区]\n行政区数=1\n颜色=7\n行政区1=天津\n[2区]\n行政区数=1\n颜色=9\n行政区1=北京");
                 f.Host.Map.GraphicsData.Refresh();
-                Assert.Equal(f.Name + "station2.txt", new IniFile(Fixture.Ini).ReadString("设置", "站点信息文件", ""));
+                Assert.Equal(new[] { 9, 7 }, f.Host.Layer.Countys.Select(c => c.group));
+                property.站点文件 = f.Write("station2.txt", "1\n54511 首都 116.47 39.80 31.3");
+                f.Host.Map.GraphicsData.Refresh();
+                Assert.Equal(f.Dir + "station2.txt", new IniFile(Fixture.Ini).ReadString("设置", "站点信息文件", ""));
                 Assert.Equal("首都", classGFE.c.arryStations.Single().Name);
                 ClassrffcReader reader = classGFE.c;
                 f.Host.Map.GraphicsData.Refresh();

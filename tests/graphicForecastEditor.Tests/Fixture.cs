@@ -123,13 +123,13 @@ namespace graphicForecastEditor.Tests
             Answer(f => f.GetType().Name.Contains("MessageBox"), f => f.DialogResult = result);
         }
 
-        /// <summary>Answers the next file dialog with the file name.</summary>
+        /// <summary>Answers the next file dialog with the file name, or with the proposed one where it is null.</summary>
         public static void AnswerFile(string path)
         {
             Answer(f => f.GetType().FullName.Contains("FileDialog") || f.GetType().Name == "DialogForm", f =>
             {
                 foreach (Control c in All(f))
-                    if (c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle != ComboBoxStyle.DropDownList) c.Text = path;
+                    if (path != null && c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle != ComboBoxStyle.DropDownList) c.Text = path;
                 foreach (Control c in All(f))
                     if (c is Button && ((Button)c).DialogResult == DialogResult.None && (c.Text.Contains("Save") || c.Text.Contains("Open") || c.Text.Contains("保存") || c.Text.Contains("打开"))) ((Button)c).PerformClick();
             }, false);

@@ -61,10 +61,10 @@ namespace graphicForecastEditor.Tests
             {
                 Fixture.Station(1).eFcstrest[1].温度 = 31.5f;
                 Fixture.Station(1).eFcstrest[0].气压 = 1005.5f;
-                string saved = f.Dir + "out.TXT";
-                SaveWithOkTool(f, saved, d => d.button1.PerformClick());
+                new IniFile(Fixture.Ini).WriteString("预报文件路径", "保存路径", f.Dir);
+                SaveWithOkTool(f, null, d => d.button1.PerformClick());
                 ClassrffcReader reader = new ClassrffcReader();
-                reader.ReadStationA(saved);
+                reader.ReadStationA(Directory.GetFiles(f.Dir, "Z_SEVP_C_CCCC_*_P_RFFC_SPCC-ER03_201506120800_02403.TXT").Single());
                 Assert.Equal(new[] { "54511", "54527", "54513" }, reader.arryStations.Select(s => s.ID));
                 Assert.Equal(31.5f, reader.arryStations[1].eFcstrest[1].温度);
                 Assert.Equal(1005.5f, reader.arryStations[1].eFcstrest[0].气压);
@@ -93,7 +93,7 @@ namespace graphicForecastEditor.Tests
             }
         }
 
-        /// <summary>The OK tool: Yes to the question, the action on FormCZ, the file name, the saved message.</summary>
+        /// <summary>The OK tool: Yes to the question, the action on FormCZ, the file name (null: the proposed one), the saved message.</summary>
         private static void SaveWithOkTool(Fixture f, string file, Action<FormCZ> town)
         {
             Fixture.AnswerMessage(DialogResult.Yes);

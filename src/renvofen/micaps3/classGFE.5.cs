@@ -563,10 +563,9 @@ Color.Transparent, Color.Turquoise, Color.Violet, Color.Wheat, Color.White, Colo
             string sfile = gefIni.ReadString("设置", "站点信息文件", "");
             if (sfile != null && sfile.Length > 2)
             {
-                // A second character other than ':' is taken to mean a relative path, which is
-                // then joined to deployPath. Paths of two characters or fewer are used as they
-                // are.
-                if (sfile.Substring(1, 1) != ":")
+                // A path that is not rooted is taken to be relative and is joined to deployPath.
+                // Paths of two characters or fewer are used as they are.
+                if (!Path.IsPathRooted(sfile))
                 {
                     sfile = deployPath + "\\" + sfile;
                 }

@@ -163,7 +163,7 @@ namespace renvofen.micaps3
         #region 重要方法
         public override string ReadFile(string fileName)
         {
-            OpenedFileName = fileName.Substring(fileName.LastIndexOf("\\") + 1);
+            OpenedFileName = fileName.Substring(fileName.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
             // When the region file path was changed at draw time, only the map and region files
             // are reloaded and the forecast already held in c is kept.
             if (changeRegionFilePath == false)
@@ -195,10 +195,10 @@ namespace renvofen.micaps3
             //read the stationPath
 
             string stationPath = gefIni.ReadString("设置", "站点信息文件", "");
-            // Paths in GFE.ini without a drive letter (second character not ':') are taken as
-            // relative to the plug-in folder. Values of two characters or fewer are left unchanged
-            // and then fail the existence check.
-            if ((stationPath != null) && (stationPath.Length > 2) && (stationPath.Substring(1, 1) != ":"))
+            // Paths in GFE.ini that are not rooted (no drive letter or leading separator) are taken
+            // as relative to the plug-in folder. Values of two characters or fewer are left
+            // unchanged and then fail the existence check.
+            if ((stationPath != null) && (stationPath.Length > 2) && !Path.IsPathRooted(stationPath))
             {
                 stationPath = AppDomain.CurrentDomain.BaseDirectory + "modual\\graphicforecasteditor\\" + stationPath;
             }
@@ -213,7 +213,7 @@ namespace renvofen.micaps3
             //read the basemapPath and basemap counties
             string tempfilename;
             tempfilename = gefIni.ReadString("设置", "地理信息文件", "");
-            if ((tempfilename != null) && (tempfilename.Length > 2) && (tempfilename.Substring(1, 1) != ":"))
+            if ((tempfilename != null) && (tempfilename.Length > 2) && !Path.IsPathRooted(tempfilename))
             {
                 tempfilename = AppDomain.CurrentDomain.BaseDirectory + "modual\\graphicforecasteditor\\" + tempfilename;
             }
@@ -232,7 +232,7 @@ namespace renvofen.micaps3
             }
             //read the regionPath   and regionpath counties
             strRegoionPath = gefIni.ReadString("设置", "面订正分区文件", "");
-            if (strRegoionPath != null && strRegoionPath.Length > 2 && strRegoionPath.Substring(1, 1) != ":")
+            if (strRegoionPath != null && strRegoionPath.Length > 2 && !Path.IsPathRooted(strRegoionPath))
             {
                 strRegoionPath = AppDomain.CurrentDomain.BaseDirectory + "modual\\graphicforecasteditor\\" + strRegoionPath;
             }
@@ -396,10 +396,10 @@ namespace renvofen.micaps3
         }
         public override void Draw(GLGraphics pDC)
         {
-            // A region file chosen in the property grid is picked up on the next draw. Only values
-            // containing ":\" (absolute paths) are accepted, and changeRegionFilePath is set so
-            // later ReadFile calls keep this region file and skip re-reading the forecast.
-            if ((property.分区文件 != null) && ((property.分区文件 != strRegoionPath) && property.分区文件.Contains(":\\") && (property.分区文件.Trim() != "")))
+            // A region file chosen in the property grid is picked up on the next draw. Only rooted
+            // (absolute) paths are accepted, and changeRegionFilePath is set so later ReadFile calls
+            // keep this region file and skip re-reading the forecast.
+            if ((property.分区文件 != null) && ((property.分区文件 != strRegoionPath) && Path.IsPathRooted(property.分区文件) && (property.分区文件.Trim() != "")))
             {
                 strRegoionPath = property.分区文件;
                 changeRegionFilePath = true;
