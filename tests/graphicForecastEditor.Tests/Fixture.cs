@@ -184,6 +184,8 @@ namespace graphicForecastEditor.Tests
             File.WriteAllText(Ini, savedIni, Encoding.Default);
             Directory.Delete(Dir, true);
             graphicforecasteditorTestFormat.HaveTestFormat = false;
+            // A region file set in the property grid makes every later ReadFile keep the forecast it holds.
+            typeof(classGFE).GetField("changeRegionFilePath", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
         }
     }
 }
