@@ -100,6 +100,20 @@ namespace renvofen
             if (map.GraphicsData != null) map.GraphicsData.Refresh();
         }
 
+        /// <summary>As on the workstation's GL view, a repaint renders the scene: the bitmap is
+        /// cleared, every layer entry is drawn in ascending zOrder and the bitmap is painted.</summary>
+        public override void Refresh()
+        {
+            using (Graphics g = Graphics.FromImage(Buffer)) g.Clear(Color.White);
+            foreach (LayerZOrder entry in map.GraphicsData.Layers.Cast<LayerZOrder>().OrderBy(l => l.zOrder).ToList())
+            {
+                C_ChartBase layer = (C_ChartBase)entry.obj;
+                layer.Z_Order = entry.zOrder;
+                using (GLGraphics g = GetGraphic()) layer.Draw(g);
+            }
+            base.Refresh();
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             e.Graphics.DrawImageUnscaled(Buffer, 0, 0);
@@ -114,18 +128,10 @@ namespace renvofen
 
         public GraphicsData(MapView map) { this.map = map; }
 
-        /// <summary>Clears the bitmap, draws every layer entry in ascending zOrder and repaints.</summary>
+        /// <summary>Redraws every layer through the map control's repaint.</summary>
         public void Refresh()
         {
-            GLControl control = map.ViewWidget.glControl;
-            using (Graphics g = Graphics.FromImage(control.Buffer)) g.Clear(Color.White);
-            foreach (LayerZOrder entry in Layers.Cast<LayerZOrder>().OrderBy(l => l.zOrder).ToList())
-            {
-                C_ChartBase layer = (C_ChartBase)entry.obj;
-                layer.Z_Order = entry.zOrder;
-                using (GLGraphics g = control.GetGraphic()) layer.Draw(g);
-            }
-            control.Refresh();
+            map.ViewWidget.glControl.Refresh();
         }
 
         /// <summary>The stand-in keeps no host layers below to cache, so this redraws as Refresh does.</summary>

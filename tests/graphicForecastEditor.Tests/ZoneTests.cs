@@ -50,6 +50,7 @@ namespace graphicForecastEditor.Tests
                 Assert.Equal(new[] { 3, 11 }, f.Host.Layer.Countys.Select(c => c.group));
                 float x, y;
                 f.Host.Map.ScrTY(117.5f, 39.0f, out x, out y);
+                Assert.Equal(classGFE.paixucolor[11].ToArgb(), f.Host.Map.ViewWidget.glControl.Buffer.GetPixel((int)x, (int)y).ToArgb());
                 f.Host.SendMouse(-1, 5, (int)x, (int)y);
                 Assert.Equal("当前：11", picker.label2.Text);
                 Fixture.AnswerMessage(DialogResult.Yes);
