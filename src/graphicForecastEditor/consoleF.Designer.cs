@@ -62,7 +62,7 @@ namespace graphicForecastEditor
             this.label1.Font = new System.Drawing.Font("宋体", 10.5F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.label1.Location = new System.Drawing.Point(-5, -1);
             this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(91, 16);
+            this.label1.Size = new System.Drawing.Size(91, 20);
             this.label1.TabIndex = 4;
             this.label1.Text = "168";
             this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;

@@ -1634,10 +1634,11 @@ namespace graphicForecastEditor
             //统一刷新显示内容，
             //可能诸如实况对比图的响应时间较长，且绘图过程刷新画面有轻微闪烁
             string titlestring = "";
-            // Update is called before and after the drawing so pending paints are done first and
-            // this pass is not partly overwritten; everything is drawn with CreateGraphics and not
-            // with e.Graphics, so it lasts only until the next repaint.
-            this.Update();
+            // The picture boxes are updated before the drawing so their pending paints are done
+            // first and this pass is not overwritten; everything is drawn with CreateGraphics and
+            // not with e.Graphics, so it lasts only until the next repaint.
+            skpictureBox.Update();
+            ybpictureBox.Update();
             //绘制实况预报对比图横坐标
             draw_skxy(skpictureBox);
             titlestring = C_cityRes.forecaststationName[C_cityRes.currentareaindex, C_cityRes.ybrow] + C_cityRes.headertext + "预报、实况对比图";

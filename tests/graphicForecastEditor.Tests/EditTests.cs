@@ -14,7 +14,14 @@ namespace graphicForecastEditor.Tests
         {
             using (Fixture f = new Fixture())
             {
-                Application.OpenForms.OfType<consoleF>().Single().trackBar1.Value = 1;
+                consoleF console = Application.OpenForms.OfType<consoleF>().Single();
+                console.trackBar1.Value = 1;
+                Assert.Equal("6", console.label1.Text);
+                using (Bitmap label = new Bitmap(console.label1.Width, console.label1.Height))
+                {
+                    console.label1.DrawToBitmap(label, new Rectangle(Point.Empty, label.Size));
+                    Assert.Contains(Fixture.Pixels(label), c => c.R < 100 && c.G < 100 && c.B < 100);
+                }
                 object shown = null;
                 Fixture.Answer<frmSingle>(d =>
                 {

@@ -173,6 +173,11 @@ namespace graphicForecastEditor.Tests
             return count;
         }
 
+        public static System.Collections.Generic.IEnumerable<System.Drawing.Color> Pixels(System.Drawing.Bitmap image)
+        {
+            return Enumerable.Range(0, image.Width * image.Height).Select(i => image.GetPixel(i % image.Width, i / image.Width));
+        }
+
         public static bool Red(System.Drawing.Color c) { return c.R > 200 && c.G < 80 && c.B < 80; }
 
         public void Dispose()

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -45,6 +46,7 @@ namespace graphicForecastEditor.Tests
                     .Invoke(editor, new object[] { editor.dataGridView1, new DataGridViewCellEventArgs(5, 0) });
                 drawF chart = Application.OpenForms.OfType<drawF>().Single();
                 Assert.Equal("气温", C_cityRes.headertext);
+                Assert.True(Drawn(chart, "skpictureBox") && Drawn(chart, "ybpictureBox"));
                 chart.yby[0] = 30;
                 ToolStripMenuItem save = (ToolStripMenuItem)typeof(drawF).GetField("保存返回ToolStripMenuItem1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(chart);
                 save.PerformClick();
@@ -55,6 +57,22 @@ namespace graphicForecastEditor.Tests
                 Assert.Equal(32f, classGFE.c.arryStations[2].eFcstrest[0].温度);
                 Assert.True(back.IsDisposed);
             }
+        }
+
+        /// <summary>Whether the red title shows on the screen within two seconds: the chart draws on the screen alone.</summary>
+        private static bool Drawn(drawF chart, string name)
+        {
+            Control box = (Control)typeof(drawF).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(chart);
+            System.Diagnostics.Stopwatch wait = System.Diagnostics.Stopwatch.StartNew();
+            using (Bitmap shown = new Bitmap(box.Width, box.Height))
+            using (Graphics g = Graphics.FromImage(shown))
+                do
+                {
+                    Application.DoEvents();
+                    g.CopyFromScreen(box.PointToScreen(Point.Empty), Point.Empty, shown.Size);
+                    if (Fixture.Pixels(shown).Any(Fixture.Red)) return true;
+                } while (wait.ElapsedMilliseconds < 2000);
+            return false;
         }
 
         [Fact]
