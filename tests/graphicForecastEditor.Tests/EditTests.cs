@@ -225,6 +225,14 @@ namespace graphicForecastEditor.Tests
                 });
                 DrawArea(f, "addline", 116.0f, 39.3f, 117.0f, 40.2f);
                 Assert.All(classGFE.c.arryStations, s => Assert.Equal(1f, s.eFcstrest[0].天气现象));
+
+                Fixture.Answer<regionCorrect>(d => { d.comboBox1.Text = "7"; d.button1.PerformClick(); d.Close(); });
+                DrawArea(f, "addline", 116.0f, 39.3f, 117.0f, 40.2f);
+                Assert.Equal(new[] { 7f, 1f, 7f }, classGFE.c.arryStations.Select(s => s.eFcstrest[0].天气现象));
+
+                Fixture.Answer<regionCorrect>(d => { d.numericUpDown1.Value = 2; d.button1.PerformClick(); d.Close(); });
+                f.Click("selectregion", 116.0f, 40.5f);
+                Assert.Equal(new[] { 7f, 1f, 7f }, classGFE.c.arryStations.Select(s => s.eFcstrest[0].天气现象));
             }
         }
 

@@ -555,10 +555,16 @@ namespace renvofen.micaps3
 		{
 			/*------触发企图修改选中站点的要素-----------*/
 			//2013-6-7天气序号为整数
-			if (consoleu.要素.Contains("天气") && frmRegion.comboBox1.SelectedIndex != -1)
+			if (consoleu.要素.Contains("天气"))
 			{
-				// Weather is stored by its list index, so the text is replaced with that index.
-				frmRegion.comboBox1.Text = frmRegion.comboBox1.SelectedIndex.ToString();
+				if (frmRegion.comboBox1.SelectedIndex != -1)
+				{
+					// Weather is stored by its list index, so the text is replaced with that index.
+					frmRegion.comboBox1.Text = frmRegion.comboBox1.SelectedIndex.ToString();
+				}else{
+					// With nothing picked an increment has no weather code to apply to.
+					frmRegion.numericUpDown1.Value = 0;
+				}
 			}
 			if (consoleu.要素.Contains("风向") && frmRegion.comboBox1.SelectedIndex != -1)
 			{
@@ -627,6 +633,7 @@ namespace renvofen.micaps3
 						    && Convert.ToInt32(frmregionc.comboBox1.Text.Trim()) >-1)
 						{
 							frmregionc.comboBox1.SelectedIndex = Convert.ToInt32(frmregionc.comboBox1.Text.Trim());
+							frmregionc.comboBox1.Text = frmregionc.comboBox1.SelectedIndex.ToString();
 						}
 					}
 				}
