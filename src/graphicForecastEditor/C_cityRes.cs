@@ -266,64 +266,71 @@ namespace graphicForecastEditor
                 infilenameinfo = infilename + " Not Exist";
                 return infilenameinfo;
             }
-            // The first two lines are discarded; the third line holds the number of station blocks
-            // that follow.
-            zbvalue[0] = getNextLine(myReader);
-            zbvalue[0] = getNextLine(myReader);
-            zbvalue[0] = getNextLine(myReader);
-            // Convert.ToInt32 throws if the count line holds anything besides one integer.
-            numzb = Convert.ToInt32(zbvalue[0]);
-            ZheFen = zbvalue[0].Split(sSplit, StringSplitOptions.RemoveEmptyEntries);
-            // Each block is one header line, whose first field is the station ID, followed by
-            // cityfcstsc lines, one per forecast step.
-            for (ijk = 0; ijk < numzb; ijk++)
+            // The reader is closed even when a parse error throws inside the loop.
+            try
             {
-                for (mmm = 0; mmm <= cityfcstsc; mmm++)
-                {
-                    zbvalue[mmm] = getNextLine(myReader);
-                }
+                // The first two lines are discarded; the third line holds the number of station blocks
+                // that follow.
+                zbvalue[0] = getNextLine(myReader);
+                zbvalue[0] = getNextLine(myReader);
+                zbvalue[0] = getNextLine(myReader);
+                // Convert.ToInt32 throws if the count line holds anything besides one integer.
+                numzb = Convert.ToInt32(zbvalue[0]);
                 ZheFen = zbvalue[0].Split(sSplit, StringSplitOptions.RemoveEmptyEntries);
-                for (nnn = 0; nnn < climatesimilitudenum; nnn++)
-                    for (xxx = 0; xxx < climatesimilitudestationnum[nnn]; xxx++)
+                // Each block is one header line, whose first field is the station ID, followed by
+                // cityfcstsc lines, one per forecast step.
+                for (ijk = 0; ijk < numzb; ijk++)
+                {
+                    for (mmm = 0; mmm <= cityfcstsc; mmm++)
                     {
-                        // IDs are compared as numbers, so "054511" matches "54511". If an ID
-                        // appears more than once, the last matching block wins.
-                        if (Convert.ToSingle(ZheFen[0]) == Convert.ToSingle(forecaststationID[nnn, xxx]))
+                        zbvalue[mmm] = getNextLine(myReader);
+                    }
+                    // The header is kept apart from ZheFen, which a match moves on to the data lines.
+                    string[] zbhead = zbvalue[0].Split(sSplit, StringSplitOptions.RemoveEmptyEntries);
+                    for (nnn = 0; nnn < climatesimilitudenum; nnn++)
+                        for (xxx = 0; xxx < climatesimilitudestationnum[nnn]; xxx++)
                         {
-                            for (pp5 = 0; pp5 < cityfcstsc; pp5++)
+                            // IDs are compared as numbers, so "054511" matches "54511". If an ID
+                            // appears more than once, the last matching block wins.
+                            if (Convert.ToSingle(zbhead[0]) == Convert.ToSingle(forecaststationID[nnn, xxx]))
                             {
-                                //把读入的字符串数据转化成数值型数据，赋给tempdata
-                                ZheFen = zbvalue[pp5 + 1].Split(sSplit, StringSplitOptions.RemoveEmptyEntries);
-                                tempdata[nnn, xxx].fcsttime[pp5] = Convert.ToInt32(ZheFen[0]);
-                                tempdata[nnn, xxx].TT[pp5] = Convert.ToSingle(ZheFen[1]);
-                                tempdata[nnn, xxx].RH[pp5] = Convert.ToSingle(ZheFen[2]);
-                                tempdata[nnn, xxx].FF[pp5] = Convert.ToSingle(ZheFen[3]);
-                                tempdata[nnn, xxx].DD[pp5] = Convert.ToSingle(ZheFen[4]);
-                                tempdata[nnn, xxx].PP[pp5] = Convert.ToSingle(ZheFen[5]);
-                                tempdata[nnn, xxx].RR[pp5] = Convert.ToSingle(ZheFen[6]);
-                                tempdata[nnn, xxx].NN[pp5] = Convert.ToSingle(ZheFen[7]);
-                                tempdata[nnn, xxx].NL[pp5] = Convert.ToSingle(ZheFen[8]);
-                                tempdata[nnn, xxx].WW[pp5] = Convert.ToSingle(ZheFen[9]);
-                                tempdata[nnn, xxx].VV[pp5] = Convert.ToSingle(ZheFen[10]);
-                                tempdata[nnn, xxx].TX[pp5] = Convert.ToSingle(ZheFen[11]);
-                                tempdata[nnn, xxx].TN[pp5] = Convert.ToSingle(ZheFen[12]);
-                                tempdata[nnn, xxx].RX[pp5] = Convert.ToSingle(ZheFen[13]);
-                                tempdata[nnn, xxx].RN[pp5] = Convert.ToSingle(ZheFen[14]);
-                                tempdata[nnn, xxx].R24[pp5] = Convert.ToSingle(ZheFen[15]);
-                                tempdata[nnn, xxx].R12[pp5] = Convert.ToSingle(ZheFen[16]);
-                                tempdata[nnn, xxx].N12[pp5] = Convert.ToSingle(ZheFen[17]);
-                                tempdata[nnn, xxx].NL12[pp5] = Convert.ToSingle(ZheFen[18]);
-                                tempdata[nnn, xxx].W12[pp5] = Convert.ToSingle(ZheFen[19]);
-                                tempdata[nnn, xxx].F12[pp5] = Convert.ToSingle(ZheFen[20]);
-                                tempdata[nnn, xxx].D12[pp5] = Convert.ToSingle(ZheFen[21]);
+                                for (pp5 = 0; pp5 < cityfcstsc; pp5++)
+                                {
+                                    //把读入的字符串数据转化成数值型数据，赋给tempdata
+                                    ZheFen = zbvalue[pp5 + 1].Split(sSplit, StringSplitOptions.RemoveEmptyEntries);
+                                    tempdata[nnn, xxx].fcsttime[pp5] = Convert.ToInt32(ZheFen[0]);
+                                    tempdata[nnn, xxx].TT[pp5] = Convert.ToSingle(ZheFen[1]);
+                                    tempdata[nnn, xxx].RH[pp5] = Convert.ToSingle(ZheFen[2]);
+                                    tempdata[nnn, xxx].FF[pp5] = Convert.ToSingle(ZheFen[3]);
+                                    tempdata[nnn, xxx].DD[pp5] = Convert.ToSingle(ZheFen[4]);
+                                    tempdata[nnn, xxx].PP[pp5] = Convert.ToSingle(ZheFen[5]);
+                                    tempdata[nnn, xxx].RR[pp5] = Convert.ToSingle(ZheFen[6]);
+                                    tempdata[nnn, xxx].NN[pp5] = Convert.ToSingle(ZheFen[7]);
+                                    tempdata[nnn, xxx].NL[pp5] = Convert.ToSingle(ZheFen[8]);
+                                    tempdata[nnn, xxx].WW[pp5] = Convert.ToSingle(ZheFen[9]);
+                                    tempdata[nnn, xxx].VV[pp5] = Convert.ToSingle(ZheFen[10]);
+                                    tempdata[nnn, xxx].TX[pp5] = Convert.ToSingle(ZheFen[11]);
+                                    tempdata[nnn, xxx].TN[pp5] = Convert.ToSingle(ZheFen[12]);
+                                    tempdata[nnn, xxx].RX[pp5] = Convert.ToSingle(ZheFen[13]);
+                                    tempdata[nnn, xxx].RN[pp5] = Convert.ToSingle(ZheFen[14]);
+                                    tempdata[nnn, xxx].R24[pp5] = Convert.ToSingle(ZheFen[15]);
+                                    tempdata[nnn, xxx].R12[pp5] = Convert.ToSingle(ZheFen[16]);
+                                    tempdata[nnn, xxx].N12[pp5] = Convert.ToSingle(ZheFen[17]);
+                                    tempdata[nnn, xxx].NL12[pp5] = Convert.ToSingle(ZheFen[18]);
+                                    tempdata[nnn, xxx].W12[pp5] = Convert.ToSingle(ZheFen[19]);
+                                    tempdata[nnn, xxx].F12[pp5] = Convert.ToSingle(ZheFen[20]);
+                                    tempdata[nnn, xxx].D12[pp5] = Convert.ToSingle(ZheFen[21]);
 
+                                }
                             }
                         }
-                    }
 
+                }
             }
-            // The reader is not closed when a parse error throws inside the loop.
-            myReader.Close();
+            finally
+            {
+                myReader.Close();
+            }
             return "success";
         }
 

@@ -47,10 +47,10 @@ namespace graphicForecastEditor
             this.pictureBox1.Height = base.Height - 4;
             this.pictureBox1.Left = 2;
             this.pictureBox1.Top = 2;
-            // Centres the label on the 20-pixel marker. An auto-sized label 12 wide gets Left =
-            // (20 - 12) / 2 = 4.
-            this.label1.Left = (base.Width - this.label1.Width) / 2;
-            this.label1.Top = (base.Height - this.label1.Height) / 2;
+            // Centres the label in the 16-pixel picture box that now holds it. An auto-sized label
+            // 12 wide gets Left = (16 - 12) / 2 = 2.
+            this.label1.Left = (this.pictureBox1.Width - this.label1.Width) / 2;
+            this.label1.Top = (this.pictureBox1.Height - this.label1.Height) / 2;
         }
 
         public int myIndex

@@ -279,12 +279,11 @@ namespace graphicForecastEditor
                     }
                 }
             }
-            // When no station has a record at this lead time, the result is empty, and callers
-            // that index it by element will throw.
-            int[] aaa = new int[0];
+            // When no station has a record at this lead time, every element reports 0, so callers
+            // that index it by element still find 21 entries.
+            int[] aaa = new int[21];
             if (hadfind)
             {
-                aaa = new int[21];
                 //选择结果中的某区域，其它台站中的第i个时效的所有台站要素中是否订正
                 int num2 = -1;
                 // Collapses each element row across all stations into one state, 0, 1 or 2,
@@ -341,13 +340,18 @@ namespace graphicForecastEditor
         private void trackBar1_ValueChanged(object sender, EventArgs e)
         {
             // Recomputes the per-element state for the newly selected lead time. ax is indexed by
-            // control position, so it must hold at least as many entries as uctorls.
-            int[] ax = dataready(classGFE.sHIxiao[trackBar1.Value]);
-            for (int i = 0; i < uctorls.Length; i++)
+            // control position, so it must hold at least as many entries as uctorls. The
+            // eight-element layout keeps the states it was built with and takes its lead times
+            // from sHIxiao8.
+            if (!classGFE.c.IsDiamond)
             {
-                uctorls[i].Isready = ax[i];
+                int[] ax = dataready(classGFE.sHIxiao[trackBar1.Value]);
+                for (int i = 0; i < uctorls.Length; i++)
+                {
+                    uctorls[i].Isready = ax[i];
+                }
             }
-            label1.Text = classGFE.sHIxiao[trackBar1.Value];
+            label1.Text = (classGFE.c.IsDiamond ? classGFE.sHIxiao8 : classGFE.sHIxiao)[trackBar1.Value];
             // Published statically so other code can read the current slider index without holding
             // a reference to this form.
             trvalue = trackBar1.Value;

@@ -1569,6 +1569,10 @@ namespace graphicForecastEditor
                     grfg.FillRectangle(sb, ctanglex, ctangley, ctanglewidth, ctangleheight);
                 }
             }
+            grfg.Dispose();
+            pn.Dispose();
+            sb.Dispose();
+            sb1.Dispose();
         }
         /// <summary>
         /// 绘制折线
@@ -1597,6 +1601,8 @@ namespace graphicForecastEditor
                     grfg.DrawLine(pn, tybject, tybjecty, tybjectend, tybjectyend);
                 }
             }
+            grfg.Dispose();
+            pn.Dispose();
         }
         /// <summary>
         /// 绘制实况线条图
@@ -1623,6 +1629,8 @@ namespace graphicForecastEditor
                     grfg.DrawLine(pn, tskject, tskjecty, tskjectend, tskjectyend);
                 }
             }
+            grfg.Dispose();
+            pn.Dispose();
         }
         /// <summary>
         /// 绘制窗体
@@ -1860,6 +1868,9 @@ namespace graphicForecastEditor
             }
 
 
+            //绘制预报图的最大值最小值
+            yb_y_max = (int)(get_y_max(yby));
+            yb_y_min = (int)(get_y_min(yby));
             //判断是否列数小于等于3，这样才可以修改其数据，否则要素只能显示一行，不具有可比性。故图也没有绘图
             if (tblx == 2)
             {
@@ -1879,8 +1890,8 @@ namespace graphicForecastEditor
                 }
                 if (GFDybYN == true)
                 {
-                    // These comparisons widen yb_y_max and yb_y_min before they have been set from
-                    // yby further down, so the widening is overwritten there.
+                    // These comparisons widen the range set from yby above, so every series drawn
+                    // stays inside the axis.
                     if (get_y_max(GFDyb) > yb_y_max)
                     {
                         yb_y_max = (int)(get_y_max(GFDyb));
@@ -1979,9 +1990,6 @@ namespace graphicForecastEditor
                     }
                 }
             }
-            //绘制预报图的最大值最小值
-            yb_y_max = (int)(get_y_max(yby));
-            yb_y_min = (int)(get_y_min(yby));
             //获取比例尺
             sk_deltx = getdeltx(skpictureBox, 25);
             sk_delty = getdelty(skpictureBox, sk_y_max, sk_y_min);
@@ -2006,14 +2014,12 @@ namespace graphicForecastEditor
             float x_data = 0;
             int index = 0;
             System.Drawing.Point p = ybpictureBox.PointToClient(Control.MousePosition);
-            // The offset from the form's Left and Top is subtracted after PointToClient has
-            // already made the point relative to the picture box, so the x and y fed to the scale
-            // conversions depend on where the form sits on the screen; keep this in step with
-            // ybpictureBox_MouseMove, which uses the same arithmetic, so the hovered point and the
-            // clicked point stay the same.
-            x = p.X - this.Left;
+            // PointToClient already makes the point relative to the picture box, wherever the form
+            // sits on the screen; keep this in step with ybpictureBox_MouseMove, which uses the
+            // same arithmetic, so the hovered point and the clicked point stay the same.
+            x = p.X;
             //获取相对坐标
-            y = p.Y - this.Top;
+            y = p.Y;
             //--通过坐标点获得y值
             y_data = y_chang_data(y);
             x_data = x_chang_data(x);
@@ -2054,6 +2060,7 @@ namespace graphicForecastEditor
             // ones.
             Graphics newgrf = ybpictureBox.CreateGraphics();
             newgrf.Clear(Color.White);
+            newgrf.Dispose();
             titlestring = C_cityRes.forecaststationName[C_cityRes.currentareaindex, C_cityRes.ybrow] + "精细化" + C_cityRes.headertext + "预报";
             draw_title(ybpictureBox, titlestring);
             //tblx=1，说明只有一行绘制矩形
@@ -2104,11 +2111,11 @@ namespace graphicForecastEditor
             float x_data = 0;
             int index = 0;
             System.Drawing.Point p = ybpictureBox.PointToClient(Control.MousePosition);
-            // Same screen-offset conversion as the click handler; the label shows what a click at
-            // this point would set.
-            x = p.X - this.Left;
+            // Same conversion as the click handler; the label shows what a click at this point
+            // would set.
+            x = p.X;
             //获取相对坐标
-            y = p.Y - this.Top;
+            y = p.Y;
             //--通过坐标点获得y值
             y_data = y_chang_data(y);
             x_data = x_chang_data(x);
@@ -2405,6 +2412,7 @@ namespace graphicForecastEditor
             // current range is drawn off the axis until the next edit rescales it.
             Graphics newgrf = ybpictureBox.CreateGraphics();
             newgrf.Clear(Color.White);
+            newgrf.Dispose();
             titlestring = C_cityRes.forecaststationName[C_cityRes.currentareaindex, C_cityRes.ybrow] + "精细化" + C_cityRes.headertext + "预报";
             draw_title(ybpictureBox, titlestring);
             //tblx=1，说明只有一行绘制矩形
@@ -2467,6 +2475,7 @@ namespace graphicForecastEditor
                 string titlestring = "";
                 Graphics newgrf = ybpictureBox.CreateGraphics();
                 newgrf.Clear(Color.White);
+                newgrf.Dispose();
                 titlestring = C_cityRes.forecaststationName[C_cityRes.currentareaindex, C_cityRes.ybrow] + "精细化" + C_cityRes.headertext + "预报";
                 draw_title(ybpictureBox, titlestring);
                 if (tblx == 1)

@@ -92,6 +92,7 @@ namespace graphicForecastEditor.Tests
                 consoleF console = Application().OfType<consoleF>().Single(c => c.Visible);
                 Assert.Equal("相对湿度", console.要素);
                 Assert.True(console.uctorls[1].Isselect);
+                Assert.Equal(new int[21], console.dataready("99"));
             }
         }
 

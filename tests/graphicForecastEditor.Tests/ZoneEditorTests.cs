@@ -47,6 +47,13 @@ namespace graphicForecastEditor.Tests
                 drawF chart = Application.OpenForms.OfType<drawF>().Single();
                 Assert.Equal("气温", C_cityRes.headertext);
                 Assert.True(Drawn(chart, "skpictureBox") && Drawn(chart, "ybpictureBox"));
+                // A click in the forecast chart, with the form away from the screen's corner, sets the point under the cursor.
+                chart.Location = new Point(200, 150);
+                Application.DoEvents();
+                Control box = (Control)typeof(drawF).GetField("ybpictureBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(chart);
+                Cursor.Position = box.PointToScreen(new Point((int)Math.Round(chart.data_chang_ybx(1)), (int)Math.Round(chart.data_chang_yby(24))));
+                typeof(drawF).GetMethod("ybpictureBox_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(chart, new object[] { box, EventArgs.Empty });
+                Assert.InRange(chart.yby[1], 23.9f, 24.1f);
                 chart.yby[0] = 30;
                 ToolStripMenuItem save = (ToolStripMenuItem)typeof(drawF).GetField("保存返回ToolStripMenuItem1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(chart);
                 save.PerformClick();
