@@ -53,6 +53,12 @@ namespace graphicForecastEditor.Tests
         [Fact]
         public void ValueToolAppliesADecimalAndRefusesOtherText()
         {
+            using (Fixture f = new Fixture(false))
+            {
+                Fixture.Answer<FrmCu>(d => d.Close());
+                f.Host.NewLayer();
+                f.Click("xiugai", 116.70f, 39.50f);
+            }
             using (Fixture f = new Fixture())
             {
                 Fixture.AnswerInput("23.5");
@@ -61,6 +67,10 @@ namespace graphicForecastEditor.Tests
                 Fixture.AnswerInput("abc");
                 f.Click("xiugai", 116.70f, 39.50f);
                 Assert.Equal(23.5f, Fixture.Station(2).eFcstrest[0].温度);
+                consoleF.num = 4;
+                Fixture.AnswerInput("1012.5");
+                f.Click("xiugai", 116.70f, 39.50f);
+                Assert.Equal(1012.5f, Fixture.Station(2).eFcstrest[0].气压);
             }
         }
 
@@ -188,6 +198,9 @@ namespace graphicForecastEditor.Tests
                 f.Click("selectregion", 116.0f, 40.5f);
                 Assert.Equal(new[] { "54511[北京]", "54513[廊坊]" }, listed);
                 Assert.Equal(new[] { 135f, 90f, 135f }, classGFE.c.arryStations.Select(s => s.eFcstrest[0].风向));
+                Fixture.Answer<regionCorrect>(d => { d.numericUpDown1.Value = 45; d.button1.PerformClick(); });
+                f.Click("selectregion", 116.0f, 40.5f);
+                Assert.Equal(new[] { 180f, 90f, 180f }, classGFE.c.arryStations.Select(s => s.eFcstrest[0].风向));
             }
         }
 

@@ -32,6 +32,18 @@ namespace graphicForecastEditor.Tests
                 Assert.Equal(1, nx.ReadInt("制作人信息", "省地标示(省1,地2)", 0));
                 Assert.Equal(7, f.Host.Layer.Countys[0].group);
                 Assert.Single(Application.OpenForms.OfType<makeequation>());
+                // 天津 moved from one new group to another leaves that group empty, its marker next to 北京's.
+                for (int i = 3; i <= 5; i += 2)
+                {
+                    EditTests.DrawArea(f, "region", 116.9f, 38.9f, 117.2f, 39.2f);
+                    groups.textBox1.Text = i.ToString();
+                    groups.button1.PerformClick();
+                }
+                Fixture.AnswerFile(f.Dir + "zones2.ini");
+                Fixture.AnswerMessage(DialogResult.OK);
+                groups.button2.PerformClick();
+                region = new IniFile(f.Dir + "zones2.ini");
+                Assert.Equal(new[] { "7 北京", "5 天津" }, new[] { 1, 2 }.Select(i => region.ReadInt(i + "区", "颜色", 0) + " " + region.ReadString(i + "区", "行政区1", "")));
             }
         }
 

@@ -1058,8 +1058,8 @@ namespace renvofen.micaps3
                                 map.MemTY(firstPoint.X, firstPoint.Y, out X, out Y);
                                 float newX, newY;
                                 map.MemTY(secondPoint.X, secondPoint.Y, out newX, out newY);
-                                Pen pen = new Pen(Brushes.Brown, 2);
-                                gs.DrawLine(new Pen(Color.Green, 2), X, Y, newX, newY);
+                                Pen pen = new Pen(Color.Green, 2);
+                                gs.DrawLine(pen, X, Y, newX, newY);
                                 pen.Dispose();
                                 map.ViewWidget.glControl.Refresh();
                                 frml = new frmline();
@@ -1181,7 +1181,7 @@ namespace renvofen.micaps3
                             else
                             {
                                 StationInfo sinfo = SelectSingle(lon, lat, c.arryStations);
-                                if (sinfo.ID == null)
+                                if (sinfo == null || sinfo.ID == null)
                                     return;
                                 sarry = new StationInfo[] { sinfo };
                                 float d = getProperty(sarry, sinfo.ID);

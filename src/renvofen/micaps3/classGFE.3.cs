@@ -629,11 +629,11 @@ namespace renvofen.micaps3
                     //调用画等值线的方法
                     isoline(qx0, qy0, q1, cntrVal, qx0.Length, 1, cntrInt, spcval, contno, pDC);
                 }
-                graphpen.Dispose();
-                myFont.Dispose();
                 //加载线的操作记录
                 redrawLines(Linesarr, pDC);
             }
+            graphpen.Dispose();
+            myFont.Dispose();
 
         }
         /// <summary>
@@ -647,12 +647,12 @@ namespace renvofen.micaps3
             float newXLoc = 3f / map.zoomBL;
             float newYLoc = 3f / map.zoomBL;
             bool ischeck = false;
+            pt.X = x + newXLoc;
+            pt.Y = y + newYLoc;
             // Highlighting applies only to a present value of the element now selected in the
             // console.
             if (ys != 999.9f && this.consoleu.要素 == ysName)
             {
-                pt.X = x + newXLoc;
-                pt.Y = y + newYLoc;
                 switch (ysName)
                 {
                     case "降水量":
@@ -1019,13 +1019,16 @@ namespace renvofen.micaps3
                         pts[jj].Y = y;
                     }
 
-                    System.Drawing.Drawing2D.GraphicsPath blockPath = new System.Drawing.Drawing2D.GraphicsPath();
-
-                    blockPath.AddPolygon(pts);
-                    System.Drawing.Region region = new System.Drawing.Region(blockPath);
-                    if (region.IsVisible(ptest))
+                    using (System.Drawing.Drawing2D.GraphicsPath blockPath = new System.Drawing.Drawing2D.GraphicsPath())
                     {
-                        return cty.countyName;
+                        blockPath.AddPolygon(pts);
+                        using (System.Drawing.Region region = new System.Drawing.Region(blockPath))
+                        {
+                            if (region.IsVisible(ptest))
+                            {
+                                return cty.countyName;
+                            }
+                        }
                     }
                 }
             }
@@ -1056,13 +1059,16 @@ namespace renvofen.micaps3
                         pts[jj].Y = y;
                     }
 
-                    System.Drawing.Drawing2D.GraphicsPath blockPath = new System.Drawing.Drawing2D.GraphicsPath();
-
-                    blockPath.AddPolygon(pts);
-                    System.Drawing.Region region = new System.Drawing.Region(blockPath);
-                    if (region.IsVisible(ptest))
+                    using (System.Drawing.Drawing2D.GraphicsPath blockPath = new System.Drawing.Drawing2D.GraphicsPath())
                     {
-                        return cty;
+                        blockPath.AddPolygon(pts);
+                        using (System.Drawing.Region region = new System.Drawing.Region(blockPath))
+                        {
+                            if (region.IsVisible(ptest))
+                            {
+                                return cty;
+                            }
+                        }
                     }
                 }
             }

@@ -144,7 +144,10 @@ namespace renvofen.micaps3
                         {
                             // A "*" line closes the group made of the district lines before it.
                             // The group's colour is the second token of the line just above the
-                            // marker, so a marker must never come first in the list.
+                            // marker. A marker first in the list or right after another closes a
+                            // group whose districts all moved on, and is skipped.
+                            if (i == 0 || ag.listBox1.Items[i - 1].ToString().StartsWith("*"))
+                                continue;
                             FengquFile.WriteInt("面订正分区信息", "总区数", numd);
                             sarrydp = ag.listBox1.Items[i - 1].ToString().Split(' ');
                             FengquFile.WriteString(numd.ToString() + "区", "颜色", sarrydp[1].ToString());
@@ -326,7 +329,7 @@ namespace renvofen.micaps3
 		/// <summary>
 		/// With addNum 0, Text is an absolute value. Otherwise addNum is added to the current value
 		/// and rounded to one decimal. In both cases the result is capped at 100, except for wind
-		/// direction, which keeps values above 100.
+		/// direction, pressure, visibility and precipitation, which keep values above 100.
 		/// </summary>
 		private float setProValue(float PropertyValue, string Text, int addNum)
 		{
@@ -334,7 +337,7 @@ namespace renvofen.micaps3
 			{
 				if (addNum == 0)
 				{
-					if (Text != "" && consoleu.要素.Contains("风向") == false)
+					if (Text != "" && !Regex.IsMatch(consoleu.要素, "风向|气压|能见度|降水"))
 					{
 						if (float.Parse(Text) > 100)
 						{
@@ -345,7 +348,7 @@ namespace renvofen.micaps3
 				}
 				else
 				{
-					if (PropertyValue + addNum > 100 && consoleu.要素.Contains("风向") == false)
+					if (PropertyValue + addNum > 100 && !Regex.IsMatch(consoleu.要素, "风向|气压|能见度|降水"))
 					{
 						return 100;
 					}
@@ -382,8 +385,8 @@ namespace renvofen.micaps3
 			}
 		}
 		/// <summary>
-		/// Rounds half away from zero to one decimal, then caps at 100. For example, 12.35 becomes
-		/// 12.4 and -2.35 becomes -2.4.
+		/// Rounds half away from zero to one decimal. For example, 12.35 becomes 12.4 and -2.35
+		/// becomes -2.4. The cap at 100 is left to setProValue, which knows the element.
 		/// </summary>
 		private float float2dec(float longfloat)
 		{
@@ -395,14 +398,7 @@ namespace renvofen.micaps3
 			else
 				int1 = (int)(longfloat * 10 - 0.5);
 			float double1 = int1 / 10.0f;
-			if (double1 > 100)
-			{
-				return 100;
-			}
-			else
-			{
-				return double1;
-			}
+			return double1;
 		}
 		/// <summary>
 		/// Weather fields receive valu, the combo index, instead of a parsed number. Other fields

@@ -70,6 +70,7 @@ namespace renvofen.micaps3
                     {
                         MessageBox.Show(filename + "文件中没有有效数据");
                     }
+                    freecPointer1(vs);
                     return "success";
 
                 }
@@ -167,19 +168,24 @@ namespace renvofen.micaps3
                 
             string aLine = "";
             string[] sbArr = { " " };
-            for (int j = 0; j < kk; j++)
+            // The file is closed even when a coefficient line is short or malformed.
+            try
             {
-                aLine = graphicForecastEditor.C_cityRes.getNextLine(equationfile);
-                graphicForecastEditor.C_cityRes.equationkind[iii, jjj, kkk, j] = graphicForecastEditor.C_cityRes.getNextLine(equationfile);
-                aLine = graphicForecastEditor.C_cityRes.getNextLine(equationfile);
-                string[] numberstring = aLine.Split(sbArr,StringSplitOptions.RemoveEmptyEntries);
-                graphicForecastEditor.C_cityRes.equationAA[iii, jjj, kkk, j] = Convert.ToSingle(numberstring[0]);
-                graphicForecastEditor.C_cityRes.equationBB[iii, jjj, kkk, j] = Convert.ToSingle(numberstring[1]);
-                aLine = graphicForecastEditor.C_cityRes.getNextLine(equationfile);
+                for (int j = 0; j < kk; j++)
+                {
+                    aLine = graphicForecastEditor.C_cityRes.getNextLine(equationfile);
+                    graphicForecastEditor.C_cityRes.equationkind[iii, jjj, kkk, j] = graphicForecastEditor.C_cityRes.getNextLine(equationfile);
+                    aLine = graphicForecastEditor.C_cityRes.getNextLine(equationfile);
+                    string[] numberstring = aLine.Split(sbArr,StringSplitOptions.RemoveEmptyEntries);
+                    graphicForecastEditor.C_cityRes.equationAA[iii, jjj, kkk, j] = Convert.ToSingle(numberstring[0]);
+                    graphicForecastEditor.C_cityRes.equationBB[iii, jjj, kkk, j] = Convert.ToSingle(numberstring[1]);
+                    aLine = graphicForecastEditor.C_cityRes.getNextLine(equationfile);
+                }
             }
-
-
-            equationfile.Close();
+            finally
+            {
+                equationfile.Close();
+            }
 
             return "success";
             
@@ -421,7 +427,7 @@ namespace renvofen.micaps3
                         }
                     }
                 }
-                if (!haveFcst)//如果不能对应，记录的是以其临近的站点预报信息插值结果
+                if (!haveFcst && count > 0)//如果不能对应，记录的是以其临近的站点预报信息插值结果；半径内没有预报站则不赋值
                 {
                     czStations[i].eFcstrest= new editedForcasetResult[sHIxiao.Length];//czStations[i]为当前站，czStations[i].eFcstrest存储4个时效预报信息
                     for (int k = 0; k < czStations[i].eFcstrest.Length; k++)

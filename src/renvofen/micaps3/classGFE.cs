@@ -248,7 +248,9 @@ namespace renvofen.micaps3
                     IniFile tempfileini = new IniFile(strRegoionPath);
                     tempfileini.WriteInt("面订正分区信息", "总区数", Countys.Length);
                     tempfileini.WriteInt("面订正分区信息", "行政区总数", Countys.Length);
-                    for (int j = 1; j <= Countys.Length; j++)
+                    // A base map that lists fewer districts than its count leaves null slots at the
+                    // end, which get no region.
+                    for (int j = 1; j <= Countys.Length && Countys[j - 1] != null; j++)
                     {
                         Countys[j - 1].group = j;
                         tempfileini.WriteInt(j + "区", "行政区数", 1);
