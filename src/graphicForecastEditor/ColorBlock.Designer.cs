@@ -30,9 +30,9 @@ namespace graphicForecastEditor
             this.pictureBox1 = new PictureBox();
             ((ISupportInitialize)this.pictureBox1).BeginInit();
             base.SuspendLayout();
-            this.pictureBox1.Location = new Point(15, 0x10);
+            this.pictureBox1.Location = new Point(15, 16);
             this.pictureBox1.Name = "pictureBox1";
-            this.pictureBox1.Size = new Size(0x35, 0x25);
+            this.pictureBox1.Size = new Size(53, 37);
             this.pictureBox1.TabIndex = 0;
             this.pictureBox1.TabStop = false;
             base.AutoScaleDimensions = new SizeF(6f, 12f);
@@ -40,7 +40,7 @@ namespace graphicForecastEditor
             base.Controls.Add(this.pictureBox1);
             base.Margin = new Padding(2);
             base.Name = "ColorBlock";
-            base.Size = new Size(0x56, 0x45);
+            base.Size = new Size(86, 69);
             base.Load += new EventHandler(this.ColorBlock_Load);
             ((ISupportInitialize)this.pictureBox1).EndInit();
             base.ResumeLayout(false);

@@ -24,16 +24,15 @@ namespace graphicForecastEditor
             base.Width = this.MyWidth;
             base.Height = this.MyHeight;
             this.pictureBox1.BackColor = this.MainColor;
-            Point point = new Point(2, 2);
-            this.pictureBox1.Location = point;
+            this.pictureBox1.Location = new Point(2, 2);
             this.pictureBox1.Width = this.MyWidth - 4;
             this.pictureBox1.Height = this.MyHeight - 4;
             if (this.Selected)
             {
                 base.BackColor = Color.Black;
                 // A block created as selected takes over the global colour index, unless that
-                // index is currently 0x3e7, in which case it is left alone.
-                if (renvofen.micaps3.classGFE.colorindex != 0x3e7)
+                // index is currently 999, in which case it is left alone.
+                if (renvofen.micaps3.classGFE.colorindex != 999)
                 {
                     renvofen.micaps3.classGFE.colorindex = this.ColorIndex;
                     this.MyLabel.Text = "当前：" + renvofen.micaps3.classGFE.colorindex.ToString();

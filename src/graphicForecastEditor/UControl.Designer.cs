@@ -27,10 +27,8 @@ namespace graphicForecastEditor
 
         private void AddColor(Control Ctrl, Color OldColor)
         {
-            Color blue = Color.Blue;
-            int rTemp = blue.R;
-            Color color2 = Color.Blue;
-            int gTemp = color2.G;
+            int rTemp = Color.Blue.R;
+            int gTemp = Color.Blue.G;
             int bTemp = Color.Blue.B;
             int rSet = OldColor.R;
             int gSet = OldColor.G;
@@ -48,9 +46,9 @@ namespace graphicForecastEditor
             base.SuspendLayout();
             this.pictureBox1.BackColor = Color.Transparent;
             this.pictureBox1.BackgroundImageLayout = ImageLayout.Stretch;
-            this.pictureBox1.Location = new Point(0x1d, 0x1c);
+            this.pictureBox1.Location = new Point(29, 28);
             this.pictureBox1.Name = "pictureBox1";
-            this.pictureBox1.Size = new Size(0x4f, 0x3b);
+            this.pictureBox1.Size = new Size(79, 59);
             this.pictureBox1.TabIndex = 1;
             this.pictureBox1.TabStop = false;
             this.pictureBox1.MouseLeave += new EventHandler(this.pictureBox1_MouseLeave);
@@ -58,10 +56,10 @@ namespace graphicForecastEditor
             this.pictureBox1.MouseEnter += new EventHandler(this.pictureBox1_MouseEnter);
             this.label1.AutoSize = true;
             this.label1.BackColor = Color.Transparent;
-            this.label1.Font = new Font("宋体", 9f, FontStyle.Regular, GraphicsUnit.Point, 0x86);
-            this.label1.Location = new Point(0x2e, 0x35);
+            this.label1.Font = new Font("宋体", 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
+            this.label1.Location = new Point(46, 53);
             this.label1.Name = "label1";
-            this.label1.Size = new Size(0x29, 12);
+            this.label1.Size = new Size(41, 12);
             this.label1.TabIndex = 2;
             this.label1.Text = "label1";
             this.label1.TextAlign = ContentAlignment.MiddleCenter;
@@ -74,7 +72,7 @@ namespace graphicForecastEditor
             base.Controls.Add(this.pictureBox1);
             base.Margin = new Padding(1);
             base.Name = "UControl";
-            base.Size = new Size(0x85, 0x72);
+            base.Size = new Size(133, 114);
             base.Load += new EventHandler(this.UControl_Load);
             base.MouseLeave += new EventHandler(this.UControl_MouseLeave);
             base.MouseClick += new MouseEventHandler(this.UControl_MouseClick);
@@ -189,10 +187,8 @@ namespace graphicForecastEditor
 
         private void RemoveColor(Control Ctrl, Color OldColor)
         {
-            Color blue = Color.Blue;
-            int rTemp = blue.R;
-            Color color2 = Color.Blue;
-            int gTemp = color2.G;
+            int rTemp = Color.Blue.R;
+            int gTemp = Color.Blue.G;
             int bTemp = Color.Blue.B;
             int rSet = OldColor.R;
             int gSet = OldColor.G;

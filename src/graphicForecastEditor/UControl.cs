@@ -25,13 +25,13 @@ namespace graphicForecastEditor
         /// </summary>
         private int Convert255(int X)
         {
-            if (X > 0xff)
+            if (X > 255)
             {
-                return (X - 0xff);
+                return (X - 255);
             }
             if (X < 0)
             {
-                return (X + 0xff);
+                return (X + 255);
             }
             return X;
         }
