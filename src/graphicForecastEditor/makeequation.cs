@@ -124,7 +124,7 @@ namespace graphicForecastEditor
                 float* r = vs + 5 + 26 * i;
                 result[(int)r[0]] = new float[] { r[19], r[16], r[7] };
             }
-            classGFE.freecPointer1(vs);
+            classGFE.freecPointer(vs);
             return result;
         }
 

@@ -213,15 +213,9 @@ namespace renvofen.micaps3
 
                     {
                         z_order = 50;
-                        GLGraphics MyGraphic = map.ViewWidget.glControl.GetGraphic();
-                        try
+                        using (GLGraphics MyGraphic = map.ViewWidget.glControl.GetGraphic())
                         {
                             this.Draw(MyGraphic);
-                        }
-                        finally
-                        {
-                            // The graphic from the GL control is disposed even if Draw throws.
-                            if (MyGraphic != null) MyGraphic.Dispose();
                         }
                     }
                     map.GraphicsData.Refresh();

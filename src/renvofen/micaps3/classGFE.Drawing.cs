@@ -1109,22 +1109,7 @@ namespace renvofen.micaps3
         /// <summary>
         /// 订正完成时发生此事件
         /// </summary>
-        public event basic.Confirmation OperationCompleted
-        {
-            // Synchronized serializes adding and removing handlers on this instance, since
-            // delegate Combine/Remove is a read-then-write step.
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            add
-            {
-                b = (basic.Confirmation)System.Delegate.Combine(b, value);
-            }
-
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            remove
-            {
-                b = (basic.Confirmation)System.Delegate.Remove(b, value);
-            }
-        }
+        public event basic.Confirmation OperationCompleted;
         /// <summary>
         /// 作为被引用图层，向引用此图层的图层Q发出重绘命令。
         /// </summary>
@@ -1137,9 +1122,9 @@ namespace renvofen.micaps3
             UndoStruct newus = new UndoStruct();
             newus.chartSerialNo = this.chartSerialNo;
             newus.operationNo = classGFE.operationNo;
-            if (b != null)
+            if (OperationCompleted != null)
             {
-                b(newus);
+                OperationCompleted(newus);
             }
 
 

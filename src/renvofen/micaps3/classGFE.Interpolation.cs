@@ -58,7 +58,7 @@ namespace renvofen.micaps3
                 
                 float* vs = ReadMicapsData1(filename);
 
-                if ((int)vs == 0)//文件打开失败
+                if (vs == null)//文件打开失败
                 {
                     return "success";
                 }
@@ -70,7 +70,7 @@ namespace renvofen.micaps3
                     {
                         MessageBox.Show(filename + "文件中没有有效数据");
                     }
-                    freecPointer1(vs);
+                    freecPointer(vs);
                     return "success";
 
                 }
@@ -111,7 +111,7 @@ namespace renvofen.micaps3
                     }
                 }
 
-                freecPointer1(vs);
+                freecPointer(vs);
 
                 return "success";
             }

@@ -663,7 +663,7 @@ Color.Transparent, Color.Turquoise, Color.Violet, Color.Wheat, Color.White, Colo
             DateTime time1 = ksj.AddDays(-4.0);
             for (int i = 0; i < C_cityRes.sksc; i++)
             {
-                DateTime time2 = time1.AddHours((double)(i * 3));
+                DateTime time2 = time1.AddHours(i * 3);
                 C_cityRes.sktime[i] = new C_cityRes.fcsttime();
                 C_cityRes.sktime[i].fcstyear = time2.Year;
                 C_cityRes.sktime[i].fcstmonth = time2.Month;

@@ -62,7 +62,6 @@ namespace renvofen.micaps3
         private PointF firstPoint = new PointF();
         private PointF secondPoint = new PointF();
         private frmline frml;
-        private Confirmation b;
 
         private System.Collections.ArrayList Linesarr = new System.Collections.ArrayList();
         public System.Collections.ArrayList cutList;
@@ -319,11 +318,10 @@ namespace renvofen.micaps3
             County cty = new County();
 
             int num = -1;
-            System.IO.StreamReader sr = new System.IO.StreamReader(System.IO.File.OpenRead(tempfilename), Encoding.Default);
             // Base map layout: the first non-blank line is skipped, the second gives the district
             // count, then each district is a name line, a point-count line and that many "lon lat"
             // lines. Blank lines are ignored and do not advance the cursor.
-            try
+            using (System.IO.StreamReader sr = new System.IO.StreamReader(System.IO.File.OpenRead(tempfilename), Encoding.Default))
             {
                 string street;
                 int cursor = 0;
@@ -389,10 +387,6 @@ namespace renvofen.micaps3
                     }
 
                 }
-            }
-            finally
-            {
-                if (sr != null) ((IDisposable)sr).Dispose();
             }
             return Countys;
         }
@@ -493,12 +487,6 @@ namespace renvofen.micaps3
         public static extern unsafe void freecPointer(float* anaValue);
         [DllImport("micapsBaseA.dll", EntryPoint = "ReadMicapsData1", CallingConvention = CallingConvention.StdCall,CharSet=CharSet.Ansi)]
         public static extern unsafe float* ReadMicapsData1(string filename);
-
-        /// <summary>
-        /// Same native entry point as freecPointer, declared under a second managed name.
-        /// </summary>
-        [DllImport("micapsBaseA.dll", EntryPoint = "freecPointer", CallingConvention = CallingConvention.StdCall)]
-        public static extern unsafe void freecPointer1(float* anaValue);
         
         #endregion
     }
