@@ -185,11 +185,9 @@ namespace graphicForecastEditor
                                 // stei advances for every station header, filtered or not, so kept
                                 // stations keep their file position in needDisPlayStations.
                                 stei = stei + 1;
-                                curLine.Trim().Split(splitor, StringSplitOptions.RemoveEmptyEntries);
-                                string[] stationDT = new string[6];
                                 // The untrimmed line is split here. RemoveEmptyEntries drops
                                 // leading spaces, so the tokens match the trimmed form.
-                                stationDT = curLine.Split(splitor, StringSplitOptions.RemoveEmptyEntries);
+                                string[] stationDT = curLine.Split(splitor, StringSplitOptions.RemoveEmptyEntries);
                                 sta1 = new StationInfo();
                                 sta1.ID = stationDT[0].Trim();
                                 sta1.Lon = float.Parse(stationDT[1].Trim());

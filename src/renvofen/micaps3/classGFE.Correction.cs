@@ -71,8 +71,7 @@ namespace renvofen.micaps3
                 {
                     for (int j = 0; j < ag.listBox1.Items.Count; j++)
                     {
-                        String[] stemp = new String[2];
-                        stemp = (ag.listBox1.Items[j].ToString()).Split(' ');
+                        String[] stemp = (ag.listBox1.Items[j].ToString()).Split(' ');
                         if (stemp[0] == ag.listBox2.Items[i].ToString())
                         {
                             ag.listBox1.Items.Remove(ag.listBox1.Items[j]);
@@ -150,7 +149,7 @@ namespace renvofen.micaps3
                                 continue;
                             FengquFile.WriteInt("面订正分区信息", "总区数", numd);
                             sarrydp = ag.listBox1.Items[i - 1].ToString().Split(' ');
-                            FengquFile.WriteString(numd.ToString() + "区", "颜色", sarrydp[1].ToString());
+                            FengquFile.WriteString(numd.ToString() + "区", "颜色", sarrydp[1]);
                             // numd is the number of the next group. When the loop ends it is one
                             // more than the groups written, so 总区数 keeps the last value written,
                             // not numd.
@@ -167,7 +166,7 @@ namespace renvofen.micaps3
                             FengquFile.WriteInt("面订正分区信息", "行政区总数", sumd);
                             FengquFile.WriteInt(numd.ToString() + "区", "行政区数", numx);
                             sarrayxzq = ag.listBox1.Items[i].ToString().Split(' ');
-                            FengquFile.WriteString(numd.ToString() + "区", "行政区" + numx.ToString(), sarrayxzq[0].ToString());
+                            FengquFile.WriteString(numd.ToString() + "区", "行政区" + numx.ToString(), sarrayxzq[0]);
                         }
                     }
                     //第二部分
@@ -391,8 +390,7 @@ namespace renvofen.micaps3
 			}
 			else
 				int1 = (int)(longfloat * 10 - 0.5);
-			float double1 = int1 / 10.0f;
-			return double1;
+			return int1 / 10.0f;
 		}
 		/// <summary>
 		/// Weather fields receive valu, the combo index, instead of a parsed number. Other fields
@@ -677,9 +675,7 @@ namespace renvofen.micaps3
 											if (ff != 9999.9f)
 											{
 												ff = floatin5out4(ff);
-												StationInfo[] tmpI = new StationInfo[1];
-												tmpI[0] = item;
-												StationInfo[] staI = tmpI;
+												StationInfo[] staI = { item };
 												cityFcastResult[] cfrt = new cityFcastResult[0];
 												changeProperty(staI, cfrt
 												             , ff.ToString(), 0, 0);
@@ -700,9 +696,7 @@ namespace renvofen.micaps3
 												// floatin5out4.
 												ff = intin5out4(ff);
 												StationInfo[] staI = new StationInfo[0];
-												cityFcastResult[] tmpI = new cityFcastResult[1];
-												tmpI[0] = item;
-												cityFcastResult[] cfrt = tmpI;
+												cityFcastResult[] cfrt = { item };
 												changeProperty(staI, cfrt
 												             , ff.ToString(), 0, 0);
 											}
@@ -727,9 +721,7 @@ namespace renvofen.micaps3
 											if (ff != 9999.9f)
 											{
 												ff = floatin5out4(ff);
-												StationInfo[] tmpI = new StationInfo[1];
-												tmpI[0] = item;
-												StationInfo[] staI = tmpI;
+												StationInfo[] staI = { item };
 												cityFcastResult[] cfrt = new cityFcastResult[0];
 												changeProperty(staI, cfrt
 												             , ff.ToString(), 0, 0);
@@ -747,9 +739,7 @@ namespace renvofen.micaps3
 											{
 												ff = intin5out4(ff);
 												StationInfo[] staI = new StationInfo[0];
-												cityFcastResult[] tmpI = new cityFcastResult[1];
-												tmpI[0] = item;
-												cityFcastResult[] cfrt = tmpI;
+												cityFcastResult[] cfrt = { item };
 												changeProperty(staI, cfrt
 												             , ff.ToString(), 0, 0);
 											}
@@ -774,9 +764,7 @@ namespace renvofen.micaps3
 											if (ff != 9999.9f)
 											{
 												ff = floatin5out4(ff);
-												StationInfo[] tmpI = new StationInfo[1];
-												tmpI[0] = item;
-												StationInfo[] staI = tmpI;
+												StationInfo[] staI = { item };
 												cityFcastResult[] cfrt = new cityFcastResult[0];
 												changeProperty(staI, cfrt
 												             , ff.ToString(), 0,0);
@@ -794,9 +782,7 @@ namespace renvofen.micaps3
 											{
 												ff = intin5out4(ff);
 												StationInfo[] staI = new StationInfo[0];
-												cityFcastResult[] tmpI = new cityFcastResult[1];
-												tmpI[0] = item;
-												cityFcastResult[] cfrt = tmpI;
+												cityFcastResult[] cfrt = { item };
 												changeProperty(staI, cfrt
 												             , ff.ToString(), 0,0);
 											}
@@ -821,9 +807,7 @@ namespace renvofen.micaps3
 											if (ff != 9999.9f)
 											{
 												ff = floatin5out4(ff);
-												StationInfo[] tmpI = new StationInfo[1];
-												tmpI[0] = item;
-												StationInfo[] staI = tmpI;
+												StationInfo[] staI = { item };
 												cityFcastResult[] cfrt = new cityFcastResult[0];
 												changeProperty(staI, cfrt
 												             , ff.ToString(), 0, 0);
@@ -841,9 +825,7 @@ namespace renvofen.micaps3
 											{
 												ff = intin5out4(ff);
 												StationInfo[] staI = new StationInfo[0];
-												cityFcastResult[] tmpI = new cityFcastResult[1];
-												tmpI[0] = item;
-												cityFcastResult[] cfrt = tmpI;
+												cityFcastResult[] cfrt = { item };
 												changeProperty(staI, cfrt
 												             , ff.ToString(), 0, 0);	
 											}

@@ -170,7 +170,7 @@ namespace renvofen.micaps3
                             // changeProperty takes both station kinds; the other array is passed
                             // empty so only this one station changes.
                             cityFcastResult[] 城镇站点信息 = { cityan };
-                            changeProperty(格点站点信息, 城镇站点信息, newValue.ToString(), 0, 0); ;
+                            changeProperty(格点站点信息, 城镇站点信息, newValue.ToString(), 0, 0);
                         }
                     }
                     RedrawStation();

@@ -1117,8 +1117,7 @@ namespace renvofen.micaps3
                                     cz.button2.Click += new EventHandler(czButton2_click);
                                     cz.button3.Click += new EventHandler(button3_Click);
                                     cz.ShowDialog();
-                                    string caovName = "";
-                                    caovName = gefIni.ReadString("预报文件路径", "保存路径", "");
+                                    string savePath = gefIni.ReadString("预报文件路径", "保存路径", "");
                                     string fbzx;
                                     // "CCCC" is used as the issuing-centre code when the setting
                                     // is absent.
@@ -1144,7 +1143,7 @@ namespace renvofen.micaps3
                                     str = str.Replace("SCMOC", "SPCC").Replace("SNWFD", "SPCC");
                                     // The suggested name is the configured save path joined
                                     // directly to the rebuilt file name.
-                                    FilDialog.FileName = caovName +  str;
+                                    FilDialog.FileName = savePath +  str;
                                     if (DialogResult.OK != FilDialog.ShowDialog())
                                         break;
                                     saverffc(FilDialog.FileName);

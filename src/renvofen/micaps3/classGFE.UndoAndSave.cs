@@ -586,8 +586,7 @@ Color.Transparent, Color.Turquoise, Color.Violet, Color.Wheat, Color.White, Colo
                         {
                             string[] split = new string[] { " " };
                             string[] s = str.Trim().Split(split, StringSplitOptions.RemoveEmptyEntries);
-                            string s1 = s[1];
-                            return s1;
+                            return s[1];
                         }
                     }
                 }

@@ -345,7 +345,7 @@ namespace renvofen.micaps3
                         }
                         if (((flag == false) && (flag_p == false)) && ((cursor != 1) && (cursor != 2)))//读入每个行政区的名称
                         {
-                            ctyNameInfo = street.ToString();
+                            ctyNameInfo = street;
                             flag = true;
                             cty = new County();
                             cty.countyName = (street).Trim();
@@ -362,11 +362,10 @@ namespace renvofen.micaps3
                             if (flag && (cursor != 1))
                             {
                                 jj++;  //如果指针到了一个点的信息行
-                                string[] str1 = new string[2];
                                 // Coordinates are split on spaces only, longitude first; a
                                 // tab-separated line or one with fewer than two fields throws
                                 // here.
-                                str1 = (street).Trim().Split(s, StringSplitOptions.RemoveEmptyEntries);
+                                string[] str1 = (street).Trim().Split(s, StringSplitOptions.RemoveEmptyEntries);
                                 cty.lon[jj - 1] = float.Parse(str1[0].Trim());
                                 cty.lat[jj - 1] = float.Parse(str1[1].Trim());
                                 int n = cty.pointNumber;
