@@ -182,7 +182,7 @@ namespace graphicForecastEditor
         {
             for (int jjj = 0; jjj < climatesimilitudestationnum[currentareaindex]; jjj++)
             {
-                for (int iii = 0; iii < renvofen.micaps3.classGFE.sHIxiao.Length; iii++)
+                for (int iii = 0; iii < renvofen.micaps3.classGFE.shiXiao.Length; iii++)
                 {
                     targetGFE[currentareaindex, jjj].fcsttime[iii] = sourceGFE[currentareaindex, jjj].fcsttime[iii];
                     targetGFE[currentareaindex, jjj].TT[iii] = sourceGFE[currentareaindex, jjj].TT[iii];

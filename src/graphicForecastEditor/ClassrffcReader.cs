@@ -34,7 +34,7 @@ namespace graphicForecastEditor
 
         public DateTime Fdate;  //预报时间
 
-        public bool IsDiamond;  //指示是否是Dimond8类型文件。
+        public bool IsDiamond;  //指示是否是Diamond8类型文件。
 
         public int totalStation;  //总的站点个数
 
@@ -294,7 +294,7 @@ namespace graphicForecastEditor
                 head = line.Trim();
                 if (head != "") break;
             }
-            IsDiamond = head.StartsWith(new dimon8().head);
+            IsDiamond = head.StartsWith(new diamond8().head);
 
             //打开预报文件
             if (!IsDiamond)
@@ -341,22 +341,22 @@ namespace graphicForecastEditor
                                 break;
                         }
 
-                        string[] arrrr = curLine.Split(splitor, StringSplitOptions.RemoveEmptyEntries);
+                        string[] fields = curLine.Split(splitor, StringSplitOptions.RemoveEmptyEntries);
                         //90   120   111   222   333   444 站点信息
                         //23.0  60  20.1 222.3 271  5.6 90.0 99.9 98.2 5.2 0.1 21.7 22.0 99.0 99.0 99.2 99.9 11.2 1.45 75.1 99.9 0.3 1.45 351 3.4 预报数据
-                        if (arrrr.Length == 6)  //每个站点信息6个数据量，先读取站点信息
+                        if (fields.Length == 6)  //每个站点信息6个数据量，先读取站点信息
                         {
                             // tflag records the header's line number. The next Sxgs lines count as
                             // this station's data.
                             tflag = i;
                             sta1 = new StationInfo();
-                            sta1.ID = arrrr[0];
-                            sta1.Lon = float.Parse(arrrr[1]);
-                            sta1.Lat = float.Parse(arrrr[2]);
-                            sta1.Hig = float.Parse(arrrr[3]);
-                            sta1.Sxgs = int.Parse(arrrr[4]);
+                            sta1.ID = fields[0];
+                            sta1.Lon = float.Parse(fields[1]);
+                            sta1.Lat = float.Parse(fields[2]);
+                            sta1.Hig = float.Parse(fields[3]);
+                            sta1.Sxgs = int.Parse(fields[4]);
                             totalforTimes = sta1.Sxgs;
-                            sta1.Ysgs = int.Parse(arrrr[5]);                            
+                            sta1.Ysgs = int.Parse(fields[5]);                            
                             sta1.eFcstrest = new editedForcasetResult[sta1.Sxgs];
                             sta1.FcstRest = new ForcasetResult[sta1.Sxgs];
                         }
@@ -370,50 +370,50 @@ namespace graphicForecastEditor
                             sta1.eFcstrest[stflag] = new editedForcasetResult();
                             //判断当前行是第几个时效的站点数据
                             
-                            sta1.FcstRest[stflag].ShiX = arrrr[0];
-                            sta1.eFcstrest[stflag].ShiX = arrrr[0];
-                            sta1.FcstRest[stflag].temp = float.Parse(arrrr[1]);
-                            sta1.eFcstrest[stflag].temp = float.Parse(arrrr[1]);
-                            sta1.FcstRest[stflag].rh = float.Parse(arrrr[2]);
-                            sta1.eFcstrest[stflag].rh = float.Parse(arrrr[2]);
-                            sta1.FcstRest[stflag].dd = float.Parse(arrrr[3]);
-                            sta1.eFcstrest[stflag].dd = float.Parse(arrrr[3]);
-                            sta1.FcstRest[stflag].ff = float.Parse(arrrr[4]);
-                            sta1.eFcstrest[stflag].ff = float.Parse(arrrr[4]);
-                            sta1.FcstRest[stflag].pres = float.Parse(arrrr[5]);
-                            sta1.eFcstrest[stflag].pres = float.Parse(arrrr[5]);
-                            sta1.FcstRest[stflag].prec = float.Parse(arrrr[6]);
-                            sta1.eFcstrest[stflag].prec = float.Parse(arrrr[6]);
-                            sta1.FcstRest[stflag].totalCloud = float.Parse(arrrr[7]);
-                            sta1.eFcstrest[stflag].totalCloud = float.Parse(arrrr[7]);
-                            sta1.FcstRest[stflag].lowCloud = float.Parse(arrrr[8]);
-                            sta1.eFcstrest[stflag].lowCloud = float.Parse(arrrr[8]);
-                            sta1.FcstRest[stflag].Wea = float.Parse(arrrr[9]);
-                            sta1.eFcstrest[stflag].Wea = float.Parse(arrrr[9]);
-                            sta1.FcstRest[stflag].visibility = float.Parse(arrrr[10]);
-                            sta1.eFcstrest[stflag].visibility = float.Parse(arrrr[10]);
-                            sta1.FcstRest[stflag].Htemp = float.Parse(arrrr[11]);
-                            sta1.eFcstrest[stflag].Htemp = float.Parse(arrrr[11]);
-                            sta1.FcstRest[stflag].Ltemp = float.Parse(arrrr[12]);
-                            sta1.eFcstrest[stflag].Ltemp = float.Parse(arrrr[12]);
-                            sta1.FcstRest[stflag].Hrh = float.Parse(arrrr[13]);
-                            sta1.eFcstrest[stflag].Hrh = float.Parse(arrrr[13]);
-                            sta1.FcstRest[stflag].Lrh = float.Parse(arrrr[14]);
-                            sta1.eFcstrest[stflag].Lrh = float.Parse(arrrr[14]);
-                            sta1.FcstRest[stflag].prec24 = float.Parse(arrrr[15]);
-                            sta1.eFcstrest[stflag].prec24 = float.Parse(arrrr[15]);
-                            sta1.FcstRest[stflag].prec12 = float.Parse(arrrr[16]);
-                            sta1.eFcstrest[stflag].prec12 = float.Parse(arrrr[16]);
-                            sta1.FcstRest[stflag].totalCloud12 = float.Parse(arrrr[17]);
-                            sta1.eFcstrest[stflag].totalCloud12 = float.Parse(arrrr[17]);
-                            sta1.FcstRest[stflag].lowCloud12 = float.Parse(arrrr[18]);
-                            sta1.eFcstrest[stflag].lowCloud12 = float.Parse(arrrr[18]);
-                            sta1.FcstRest[stflag].wea12 = float.Parse(arrrr[19]);
-                            sta1.eFcstrest[stflag].wea12 = float.Parse(arrrr[19]);
-                            sta1.FcstRest[stflag].dd12 = float.Parse(arrrr[20]);
-                            sta1.eFcstrest[stflag].dd12 = float.Parse(arrrr[20]);
-                            sta1.FcstRest[stflag].ff12 = float.Parse(arrrr[21]);
-                            sta1.eFcstrest[stflag].ff12 = float.Parse(arrrr[21]);
+                            sta1.FcstRest[stflag].ShiX = fields[0];
+                            sta1.eFcstrest[stflag].ShiX = fields[0];
+                            sta1.FcstRest[stflag].temp = float.Parse(fields[1]);
+                            sta1.eFcstrest[stflag].temp = float.Parse(fields[1]);
+                            sta1.FcstRest[stflag].rh = float.Parse(fields[2]);
+                            sta1.eFcstrest[stflag].rh = float.Parse(fields[2]);
+                            sta1.FcstRest[stflag].dd = float.Parse(fields[3]);
+                            sta1.eFcstrest[stflag].dd = float.Parse(fields[3]);
+                            sta1.FcstRest[stflag].ff = float.Parse(fields[4]);
+                            sta1.eFcstrest[stflag].ff = float.Parse(fields[4]);
+                            sta1.FcstRest[stflag].pres = float.Parse(fields[5]);
+                            sta1.eFcstrest[stflag].pres = float.Parse(fields[5]);
+                            sta1.FcstRest[stflag].prec = float.Parse(fields[6]);
+                            sta1.eFcstrest[stflag].prec = float.Parse(fields[6]);
+                            sta1.FcstRest[stflag].totalCloud = float.Parse(fields[7]);
+                            sta1.eFcstrest[stflag].totalCloud = float.Parse(fields[7]);
+                            sta1.FcstRest[stflag].lowCloud = float.Parse(fields[8]);
+                            sta1.eFcstrest[stflag].lowCloud = float.Parse(fields[8]);
+                            sta1.FcstRest[stflag].Wea = float.Parse(fields[9]);
+                            sta1.eFcstrest[stflag].Wea = float.Parse(fields[9]);
+                            sta1.FcstRest[stflag].visibility = float.Parse(fields[10]);
+                            sta1.eFcstrest[stflag].visibility = float.Parse(fields[10]);
+                            sta1.FcstRest[stflag].Htemp = float.Parse(fields[11]);
+                            sta1.eFcstrest[stflag].Htemp = float.Parse(fields[11]);
+                            sta1.FcstRest[stflag].Ltemp = float.Parse(fields[12]);
+                            sta1.eFcstrest[stflag].Ltemp = float.Parse(fields[12]);
+                            sta1.FcstRest[stflag].Hrh = float.Parse(fields[13]);
+                            sta1.eFcstrest[stflag].Hrh = float.Parse(fields[13]);
+                            sta1.FcstRest[stflag].Lrh = float.Parse(fields[14]);
+                            sta1.eFcstrest[stflag].Lrh = float.Parse(fields[14]);
+                            sta1.FcstRest[stflag].prec24 = float.Parse(fields[15]);
+                            sta1.eFcstrest[stflag].prec24 = float.Parse(fields[15]);
+                            sta1.FcstRest[stflag].prec12 = float.Parse(fields[16]);
+                            sta1.eFcstrest[stflag].prec12 = float.Parse(fields[16]);
+                            sta1.FcstRest[stflag].totalCloud12 = float.Parse(fields[17]);
+                            sta1.eFcstrest[stflag].totalCloud12 = float.Parse(fields[17]);
+                            sta1.FcstRest[stflag].lowCloud12 = float.Parse(fields[18]);
+                            sta1.eFcstrest[stflag].lowCloud12 = float.Parse(fields[18]);
+                            sta1.FcstRest[stflag].wea12 = float.Parse(fields[19]);
+                            sta1.eFcstrest[stflag].wea12 = float.Parse(fields[19]);
+                            sta1.FcstRest[stflag].dd12 = float.Parse(fields[20]);
+                            sta1.eFcstrest[stflag].dd12 = float.Parse(fields[20]);
+                            sta1.FcstRest[stflag].ff12 = float.Parse(fields[21]);
+                            sta1.eFcstrest[stflag].ff12 = float.Parse(fields[21]);
                         }
 
                         // After the last lead time row the station is added and all counters
@@ -511,10 +511,10 @@ namespace graphicForecastEditor
             // for all stations.
             if (arryStations != null && arryStations.Length != 0)
             {
-                classGFE.sHIxiao = new string[arryStations[0].Sxgs];
+                classGFE.shiXiao = new string[arryStations[0].Sxgs];
                 for (int n = 0; n < arryStations[0].Sxgs; n++)
                 {
-                    classGFE.sHIxiao[n] = arryStations[0].eFcstrest[n].ShiX;
+                    classGFE.shiXiao[n] = arryStations[0].eFcstrest[n].ShiX;
                 }
             }       
         }
@@ -529,23 +529,23 @@ namespace graphicForecastEditor
                 // wins.
                 if (line[i].StartsWith(needId))
                 {
-                    string[] токен = line[i].Split(lonlat, StringSplitOptions.RemoveEmptyEntries);
+                    string[] tokens = line[i].Split(lonlat, StringSplitOptions.RemoveEmptyEntries);
                     if (LonOrLat.ToUpper() == "NAM")
                     {
-                        return токен[1];
+                        return tokens[1];
                     }                        
                     if (LonOrLat.ToUpper() == "LON")
                     {
-                        return токен[2];
+                        return tokens[2];
                     }
                     if (LonOrLat.ToUpper() == "LAT")
                     {
-                        return токен[3];
+                        return tokens[3];
                     }
                     
                     if (LonOrLat.ToUpper() == "HEI")
                     {
-                        return токен[4];
+                        return tokens[4];
                     }
                 }
 			}

@@ -23,7 +23,7 @@ namespace graphicForecastEditor
         {
             // The slider value is used directly as an index into the lead-time list, so that list
             // must have at least Maximum+1 entries.
-            get { return classGFE.sHIxiao[trackBar1.Value]; }
+            get { return classGFE.shiXiao[trackBar1.Value]; }
         }
         public string 要素
         {
@@ -33,7 +33,7 @@ namespace graphicForecastEditor
         }
         public string 时次8
         {
-            get { return classGFE.sHIxiao8[trackBar1.Value]; }
+            get { return classGFE.shiXiao8[trackBar1.Value]; }
         }
         public string 要素8
         {
@@ -291,14 +291,14 @@ namespace graphicForecastEditor
                 for (int i = 0; i < 21; i++)
                 {
                     num2 += 1;
-                    int[] sigleRestults = new int[classGFE.c.arryStations.Length];
+                    int[] singleResults = new int[classGFE.c.arryStations.Length];
                     int num3 = -1;
                     for (int j = 0; j < classGFE.c.arryStations.Length; j++)
                     {
                         num3 += 1;
-                        sigleRestults[num3] = ready[i, j];
+                        singleResults[num3] = ready[i, j];
                     }
-                    aaa[num2] = checkout(sigleRestults);
+                    aaa[num2] = checkout(singleResults);
                 }
                 return aaa;
             }
@@ -307,17 +307,17 @@ namespace graphicForecastEditor
         /// <summary>
         /// 判断是否订正结果
         /// </summary>
-        /// <param name="restults"></param>
+        /// <param name="results"></param>
         /// <returns></returns>
-        public int checkout(int[] restults)
+        public int checkout(int[] results)
         {
             bool iknowNo = false;
-            bool iknowYse = false;
-            for (int i = 0; i < restults.Length; i++)
+            bool iknowYes = false;
+            for (int i = 0; i < results.Length; i++)
             {
-                if (restults[i] == 1)
+                if (results[i] == 1)
                 {
-                    iknowYse = true;
+                    iknowYes = true;
                 }
                 else
                 {
@@ -327,12 +327,12 @@ namespace graphicForecastEditor
                 // be 2 from then on.
                 if (iknowNo)
                 {
-                    if (iknowYse) return 2;//有订正结果
+                    if (iknowYes) return 2;//有订正结果
                 }
             }
             if (!iknowNo)
             {
-                if (iknowYse) return 1;//全部订正
+                if (iknowYes) return 1;//全部订正
             }
             return 0;//没有订正
         }
@@ -342,16 +342,16 @@ namespace graphicForecastEditor
             // Recomputes the per-element state for the newly selected lead time. ax is indexed by
             // control position, so it must hold at least as many entries as uctorls. The
             // eight-element layout keeps the states it was built with and takes its lead times
-            // from sHIxiao8.
+            // from shiXiao8.
             if (!classGFE.c.IsDiamond)
             {
-                int[] ax = dataready(classGFE.sHIxiao[trackBar1.Value]);
+                int[] ax = dataready(classGFE.shiXiao[trackBar1.Value]);
                 for (int i = 0; i < uctorls.Length; i++)
                 {
                     uctorls[i].Isready = ax[i];
                 }
             }
-            label1.Text = (classGFE.c.IsDiamond ? classGFE.sHIxiao8 : classGFE.sHIxiao)[trackBar1.Value];
+            label1.Text = (classGFE.c.IsDiamond ? classGFE.shiXiao8 : classGFE.shiXiao)[trackBar1.Value];
             // Published statically so other code can read the current slider index without holding
             // a reference to this form.
             trvalue = trackBar1.Value;
@@ -370,22 +370,22 @@ namespace graphicForecastEditor
         }
         /// <summary>
         /// Builds one UControl per element and sizes the slider to the lead-time list. In the
-        /// IsDiamond branch, the eight-element lists yaoshu8, sHIxiao8 and eleName8 are used, and
+        /// IsDiamond branch, the eight-element lists yaoshu8, shiXiao8 and eleName8 are used, and
         /// every control starts with ready state 1 instead of computed states.
         /// </summary>
         public void consoleF_Paint()
         {
             if (!classGFE.c.IsDiamond)
             {
-                if (classGFE.sHIxiao != null)
+                if (classGFE.shiXiao != null)
                 {
                     // States are computed for the first lead time before any control exists,
                     // because each UControl takes its initial state in its constructor.
-                    int[] ax = dataready(classGFE.sHIxiao[0]);
+                    int[] ax = dataready(classGFE.shiXiao[0]);
                     uctorls = new UControl[classGFE.yaoShu.Length];
-                    // The slider's index maps directly into sHIxiao, so Maximum is the last valid
+                    // The slider's index maps directly into shiXiao, so Maximum is the last valid
                     // index.
-                    trackBar1.Maximum = classGFE.sHIxiao.Length - 1;
+                    trackBar1.Maximum = classGFE.shiXiao.Length - 1;
                     for (int i = 0; i < classGFE.yaoShu.Length; i++)
                     {
                         bool boolblank;
@@ -414,13 +414,13 @@ namespace graphicForecastEditor
                         flowLayoutPanel1.Controls.Add(ul);
                         uctorls[i] = ul;
                     }
-                    label1.Text = classGFE.sHIxiao[trackBar1.Value];
+                    label1.Text = classGFE.shiXiao[trackBar1.Value];
                 }
             }
             else
             {
                 uctorls = new UControl[classGFE.yaoshu8.Length];
-                trackBar1.Maximum = classGFE.sHIxiao8.Length - 1;
+                trackBar1.Maximum = classGFE.shiXiao8.Length - 1;
                 for (int i = 0; i < classGFE.yaoshu8.Length; i++)
                 {
                     bool boolblank;
@@ -445,7 +445,7 @@ namespace graphicForecastEditor
                     ul.label1.MouseClick += new MouseEventHandler(ul_MouseClick);
                     uctorls[i] = ul;
                 }
-                label1.Text = classGFE.sHIxiao8[trackBar1.Value];
+                label1.Text = classGFE.shiXiao8[trackBar1.Value];
                 // The eight-element layout narrows the slider and then moves button2 and resizes
                 // the form to fit. Right is read after Width changes, so this order matters.
                 trackBar1.Width =100;
@@ -457,14 +457,14 @@ namespace graphicForecastEditor
 
         /// <summary>
         /// A change of the label's background color is used as a signal to refresh all element
-        /// states for the current lead time. The null checks keep dataready and the sHIxiao
+        /// states for the current lead time. The null checks keep dataready and the shiXiao
         /// indexing from running before data is loaded.
         /// </summary>
         private void label1_BackColorChanged(object sender, EventArgs e)
         {
-            if (classGFE.c.arryStations != null && classGFE.sHIxiao != null)
+            if (classGFE.c.arryStations != null && classGFE.shiXiao != null)
             {
-                int[] ax = dataready(classGFE.sHIxiao[trackBar1.Value]);
+                int[] ax = dataready(classGFE.shiXiao[trackBar1.Value]);
                 for (int i = 0; i < uctorls.Length; i++)
                 {
                     uctorls[i].Isready = ax[i];

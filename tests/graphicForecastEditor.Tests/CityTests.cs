@@ -23,7 +23,7 @@ namespace graphicForecastEditor.Tests
                 Assert.True(classGFE.c.IsDiamond);
                 Assert.Equal(new[] { "北京", "天津" }, classGFE.c.arrayStationscity.Select(s => s.Name));
                 Assert.Equal(18.5f, classGFE.c.arrayStationscity[0].后12小时温度);
-                Assert.Equal("24", classGFE.sHIxiao8[0]);
+                Assert.Equal("24", classGFE.shiXiao8[0]);
                 f.Click("console", 118, 41);
                 Assert.Equal(8, Application.OpenForms.OfType<consoleF>().Single(c => c.Visible).uctorls.Length);
                 f.Host.OpenFile(f.Forecast);

@@ -15,7 +15,7 @@ namespace graphicForecastEditor.Tests
                 Assert.Equal(new[] { "54511", "54527", "54513" }, classGFE.c.arryStations.Select(s => s.ID));
                 Assert.Equal("北京", classGFE.c.arryStations[0].Name);
                 Assert.Equal(26.0f, classGFE.c.arryStations[1].eFcstrest[1].温度);
-                Assert.Equal(new[] { "3", "6" }, classGFE.sHIxiao);
+                Assert.Equal(new[] { "3", "6" }, classGFE.shiXiao);
                 Assert.Equal(new[] { 3, 5 }, f.Host.Layer.Countys.Select(c => c.group));
             }
         }

@@ -537,7 +537,7 @@ namespace renvofen.micaps3
 			}
 		}
 		/// <summary>
-		/// Applies one value or one increment to every station in arrarystation.
+		/// Applies one value or one increment to every station in arraystation.
 		/// </summary>
 		private void frmregionBt1(object sender, System.EventArgs e)
 		{
@@ -568,13 +568,13 @@ namespace renvofen.micaps3
 			}
 			// Only the array that matches the current format is filled. changeProperty reads only
 			// that one.
-			cityFcastResult[] interactiveNode8 = new cityFcastResult[this.arrarystation.Count];
-			StationInfo[] interactiveNode = new StationInfo[this.arrarystation.Count];
+			cityFcastResult[] interactiveNode8 = new cityFcastResult[this.arraystation.Count];
+			StationInfo[] interactiveNode = new StationInfo[this.arraystation.Count];
 			{
 				int i = -1;
 				if (classGFE.c.IsDiamond == false)
 				{
-					foreach (StationInfo item in this.arrarystation)
+					foreach (StationInfo item in this.arraystation)
 					{
 						i++;
 						interactiveNode[i] = item;
@@ -583,7 +583,7 @@ namespace renvofen.micaps3
 				else
 				{
 					int x = -1;
-					foreach (cityFcastResult item in this.arrarystation)
+					foreach (cityFcastResult item in this.arraystation)
 					{
 						x++;
 						interactiveNode8[x] = item;
@@ -862,7 +862,7 @@ namespace renvofen.micaps3
 		{
 			this.map.GraphicsData.RefreshFromSwapPixmap();
 		}
-		private void RedrawStationA(object sener, EventArgs e)
+		private void RedrawStationA(object sender, EventArgs e)
 		{
 			this.map.GraphicsData.RefreshFromSwapPixmap();
 		}

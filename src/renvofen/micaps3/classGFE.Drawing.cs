@@ -388,9 +388,9 @@ namespace renvofen.micaps3
                 }
                 //找到当前的时次
                 int sih = 0;
-                for (int f = 0; f < sHIxiao.Length; f++)
+                for (int f = 0; f < shiXiao.Length; f++)
                 {
-                    if (sHIxiao[f] == this.consoleu.时次)
+                    if (shiXiao[f] == this.consoleu.时次)
                     {
                         sih = f;
                         break;

@@ -125,7 +125,7 @@ namespace renvofen.micaps3
         private static bool changeRegionFilePath = false;
         public static ClassrffcReader c = new ClassrffcReader();
         public static int colorindex = 999;
-        public static string[] sHIxiao8 = new string[1];
+        public static string[] shiXiao8 = new string[1];
         public static string[] yaoShu=new string[] { "温度", "相对湿度","风向", "风速", "气压",
                                             "降水量", "总云量", "低云量", "天气", "能见度",
                                              "最高温度", "最低温度", "最大相对湿度", "最小相对湿度", "24小时降水",
@@ -429,7 +429,7 @@ namespace renvofen.micaps3
                 }
                 if (!haveFcst && count > 0)//如果不能对应，记录的是以其临近的站点预报信息插值结果；半径内没有预报站则不赋值
                 {
-                    czStations[i].eFcstrest= new editedForcasetResult[sHIxiao.Length];//czStations[i]为当前站，czStations[i].eFcstrest存储4个时效预报信息
+                    czStations[i].eFcstrest= new editedForcasetResult[shiXiao.Length];//czStations[i]为当前站，czStations[i].eFcstrest存储4个时效预报信息
                     for (int k = 0; k < czStations[i].eFcstrest.Length; k++)
                     {
                         czStations[i].eFcstrest[k] = new editedForcasetResult();

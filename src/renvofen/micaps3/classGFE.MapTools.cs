@@ -625,10 +625,10 @@ namespace renvofen.micaps3
                             if (flag1 == false)
                                 break;
                             frmRegion = new regionCorrect();
-                            arrarystation = new ArrayList();
+                            arraystation = new ArrayList();
                             // Each county in the clicked county's group is tested in turn.
                             // interactiveNode(8) is overwritten per county, but the matches build
-                            // up in arrarystation.
+                            // up in arraystation.
                             foreach (County cty in arry)
                             {
                                 PointF[] pp = new PointF[cty.pointNumber];
@@ -645,7 +645,7 @@ namespace renvofen.micaps3
                                         foreach (cityFcastResult ao in interactiveNode8)
                                         {
                                             frmRegion.listBox1.Items.Add(ao.ID+ "[" + ao.Name + "]");
-                                            arrarystation.Add(ao);
+                                            arraystation.Add(ao);
                                         }
                                         frmRegion.Text = "要素:" + consoleu.要素8 + " 时次:" + consoleu.时次8;
                                     }
@@ -659,7 +659,7 @@ namespace renvofen.micaps3
                                         foreach (StationInfo ao in interactiveNode)
                                         {
                                             frmRegion.listBox1.Items.Add(ao.ID + "[" + ao.Name + "]");
-                                            arrarystation.Add(ao);
+                                            arraystation.Add(ao);
                                         }
 
                                     }
@@ -668,7 +668,7 @@ namespace renvofen.micaps3
                             }
                             // The dialog is not shown when no station fell inside any county of
                             // the group.
-                            if (arrarystation.Count == 0)
+                            if (arraystation.Count == 0)
                                 return;
                             frmRegion.button1.Click += new EventHandler(frmregionBt1);
                             frmRegion.Load += new EventHandler(frmregionLoad);
@@ -1245,8 +1245,8 @@ namespace renvofen.micaps3
                         case 0:
                             if (statusId != 0)
                                 break;
-                            Frmconfig frmCoonfig = new Frmconfig();
-                             frmCoonfig.ShowDialog();
+                            Frmconfig frmConfig = new Frmconfig();
+                             frmConfig.ShowDialog();
                              
                             break;
                     }

@@ -238,7 +238,7 @@ namespace renvofen.micaps3
             }
             RedrawStation();
         }
-        public Color[] olderColor()
+        public Color[] orderColor()
         {
             Color[] oldColor = new Color[] { Color.AliceBlue, Color.AntiqueWhite, Color.Aqua, Color.Aquamarine, Color.Azure, Color.Beige, Color.Bisque, Color.BlanchedAlmond, Color.Blue,
 Color.BlueViolet, Color.Brown, Color.BurlyWood, Color.CadetBlue, Color.Chartreuse, Color.Chocolate, Color.Coral, Color.CornflowerBlue, Color.Cornsilk, Color.Crimson, Color.Cyan,
@@ -547,15 +547,15 @@ Color.Transparent, Color.Turquoise, Color.Violet, Color.Wheat, Color.White, Colo
             C_cityRes.NEWPFDfnprefix = gefIni.ReadString("预报文件名标识", "本省指导产品", "");
             C_cityRes.mendertype = gefIni.ReadInt("省地标示", "mendertype", 0);
             C_cityRes.mender = gefIni.ReadString("设置", "单位名称", "");
-            // sHIxiao holds the lead-time strings. cityfcstsd[0] is fixed at 0 and the parsed lead
+            // shiXiao holds the lead-time strings. cityfcstsd[0] is fixed at 0 and the parsed lead
             // times follow, so the array is one longer than the count. For example, {"12","24"}
             // gives {0,12,24}. int.Parse throws on any entry that is not an integer.
-            C_cityRes.cityfcstsc = sHIxiao.Length;
-            C_cityRes.cityfcstsd = new int[sHIxiao.Length + 1];
+            C_cityRes.cityfcstsc = shiXiao.Length;
+            C_cityRes.cityfcstsd = new int[shiXiao.Length + 1];
             C_cityRes.cityfcstsd[0] = 0;
-            for (int i = 0; i < sHIxiao.Length; i++)
+            for (int i = 0; i < shiXiao.Length; i++)
             {
-                C_cityRes.cityfcstsd[i + 1] = int.Parse(sHIxiao[i]);
+                C_cityRes.cityfcstsd[i + 1] = int.Parse(shiXiao[i]);
             }
         }
         private string getStationName(string stationID)

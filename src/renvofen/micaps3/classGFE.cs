@@ -31,14 +31,14 @@ namespace renvofen.micaps3
 
         public editInfo editinfo;
         public County[] Countys;
-        public string strRegoionPath;
+        public string strRegionPath;
         private string ctyNameInfo;
         public ArrayList item;
         public frmSingle frmsingle = null;
         public graphicForecastEditor.StationInfo sinfo;
         private regionCorrect frmregionc = null;
         private regionCorrect frmRegion = null;
-        private ArrayList arrarystation;
+        private ArrayList arraystation;
 
         public graphicForecastEditor.StationInfo[] pNode;
         public graphicForecastEditor.cityFcastResult[] interactiveNode8;
@@ -54,7 +54,7 @@ namespace renvofen.micaps3
         private SelectFunc selectfunc;
         private bool isdisplayAll = false;
         private FormCZ cz = null;
-        public static string[] sHIxiao;
+        public static string[] shiXiao;
         private Color UcontrolLabelColor = new Color();
         private int[] pointPosition = new int[2];
 
@@ -96,7 +96,7 @@ namespace renvofen.micaps3
             pointPosition[1] = -1;
             // paixucolor is static, so every instance rebuilds the shared palette when it is
             // created.
-            paixucolor = olderColor();
+            paixucolor = orderColor();
             c = new graphicForecastEditor.ClassrffcReader();
             //read the global parameter
             gefIni = new IniFile(AppDomain.CurrentDomain.BaseDirectory + "modual\\graphicforecasteditor\\GFE.ini");
@@ -181,7 +181,7 @@ namespace renvofen.micaps3
                 // record, so that set must not be empty.
                 if( c.IsDiamond==true&&c!=null)
                 {
-                    sHIxiao8[0] = c.arrayStationscity[0].SHIXIAO;
+                    shiXiao8[0] = c.arrayStationscity[0].SHIXIAO;
                 }
                 
             }
@@ -230,21 +230,21 @@ namespace renvofen.micaps3
                 property.底图文件 = tempfilename;
             }
             //read the regionPath   and regionpath counties
-            strRegoionPath = gefIni.ReadString("设置", "面订正分区文件", "");
-            if (strRegoionPath != null && strRegoionPath.Length > 2 && !Path.IsPathRooted(strRegoionPath))
+            strRegionPath = gefIni.ReadString("设置", "面订正分区文件", "");
+            if (strRegionPath != null && strRegionPath.Length > 2 && !Path.IsPathRooted(strRegionPath))
             {
-                strRegoionPath = AppDomain.CurrentDomain.BaseDirectory + "modual\\graphicforecasteditor\\" + strRegoionPath;
+                strRegionPath = AppDomain.CurrentDomain.BaseDirectory + "modual\\graphicforecasteditor\\" + strRegionPath;
             }
 
             // When no region file exists, one is generated with each district as its own region.
             // Region j holds district j-1 and uses colour j, so the numbering starts at 1 and
             // matches the group values set on Countys.
-            if ((System.IO.File.Exists(strRegoionPath) == false))
+            if ((System.IO.File.Exists(strRegionPath) == false))
             {
-                DialogResult a = MessageBox.Show("默认分区文件不存在，是否自动创建分区文件:" + strRegoionPath + "?", "精细化预报订正平台1.0", MessageBoxButtons.YesNo);
+                DialogResult a = MessageBox.Show("默认分区文件不存在，是否自动创建分区文件:" + strRegionPath + "?", "精细化预报订正平台1.0", MessageBoxButtons.YesNo);
                 if ((a == DialogResult.Yes))
                 {
-                    IniFile tempfileini = new IniFile(strRegoionPath);
+                    IniFile tempfileini = new IniFile(strRegionPath);
                     tempfileini.WriteInt("面订正分区信息", "总区数", Countys.Length);
                     tempfileini.WriteInt("面订正分区信息", "行政区总数", Countys.Length);
                     // A base map that lists fewer districts than its count leaves null slots at the
@@ -276,12 +276,12 @@ namespace renvofen.micaps3
                 }
                 else
                 {
-                    this.rereadini(strRegoionPath);
+                    this.rereadini(strRegionPath);
                 }
             }
 
 
-            RegionFile = strRegoionPath;
+            RegionFile = strRegionPath;
             property.底图文件 = tempfilename;
             property.分区文件 = RegionFile;
             property.起报时间 = c.ForecastDt;
@@ -394,11 +394,11 @@ namespace renvofen.micaps3
             // A region file chosen in the property grid is picked up on the next draw. Only rooted
             // (absolute) paths are accepted, and changeRegionFilePath is set so later ReadFile calls
             // keep this region file and skip re-reading the forecast.
-            if ((property.分区文件 != null) && ((property.分区文件 != strRegoionPath) && Path.IsPathRooted(property.分区文件) && (property.分区文件.Trim() != "")))
+            if ((property.分区文件 != null) && ((property.分区文件 != strRegionPath) && Path.IsPathRooted(property.分区文件) && (property.分区文件.Trim() != "")))
             {
-                strRegoionPath = property.分区文件;
+                strRegionPath = property.分区文件;
                 changeRegionFilePath = true;
-                rereadini(strRegoionPath);
+                rereadini(strRegionPath);
             }
             if (((property.底图文件 != null) && (property.底图文件 != BaseMapFileName)))
             {
@@ -438,7 +438,7 @@ namespace renvofen.micaps3
                             tempPoint[j].Y = cy;
                         }
                         int colorNum;
-                        // Region numbers index the palette returned by olderColor. Groups above
+                        // Region numbers index the palette returned by orderColor. Groups above
                         // 139 wrap, e.g. group 150 uses colour 11 and group 278 uses colour 0.
                         // Group 139 itself is used unwrapped, so the palette needs at least 140
                         // entries.

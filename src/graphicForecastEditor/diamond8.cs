@@ -3,12 +3,12 @@ namespace graphicForecastEditor
     /// <summary>
     /// The head string is set to the Diamond 8 file type label.
     /// </summary>
-    public class dimon8
+    public class diamond8
     {
         public string head;
         public string filedate;
         public cityFcastResult[] fcst;
-        public dimon8()
+        public diamond8()
         {
             head = "diamond 8";
         }
