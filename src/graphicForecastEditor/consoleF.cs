@@ -84,7 +84,7 @@ namespace graphicForecastEditor
         {
             // With no stations loaded, every element reports 0, and the 21 entries match the
             // element count that callers index by.
-            if (classGFE.c.arryStations == null) { int[] aa = new int[21]; return aa; }
+            if (classGFE.c.arryStations == null) { int[] aa = new int[classGFE.yaoShu.Length]; return aa; }
             int Ysgs = classGFE.c.arryStations[0].Ysgs;
             // Rows are the 21 element flags, one column per station; every station is assumed to
             // carry the same Ysgs as the first, and rows 0 to 20 are written below, so Ysgs must
@@ -281,14 +281,14 @@ namespace graphicForecastEditor
             }
             // When no station has a record at this lead time, every element reports 0, so callers
             // that index it by element still find 21 entries.
-            int[] aaa = new int[21];
+            int[] aaa = new int[classGFE.yaoShu.Length];
             if (hadfind)
             {
                 //选择结果中的某区域，其它台站中的第i个时效的所有台站要素中是否订正
                 int num2 = -1;
                 // Collapses each element row across all stations into one state, 0, 1 or 2,
                 // through checkout.
-                for (int i = 0; i < 21; i++)
+                for (int i = 0; i < classGFE.yaoShu.Length; i++)
                 {
                     num2 += 1;
                     int[] singleResults = new int[classGFE.c.arryStations.Length];
