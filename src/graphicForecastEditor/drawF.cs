@@ -694,7 +694,7 @@ namespace graphicForecastEditor
                         for (i = 0; i < 25; i++)
                         {
                             // The observed value for ybcol 1 is the R6 field, not an RR field.
-                            sky[i] = (float)(C_cityRes.FCST_DM[i, C_cityRes.currentareaindex, C_cityRes.ybrow].R6);
+                            sky[i] = C_cityRes.FCST_DM[i, C_cityRes.currentareaindex, C_cityRes.ybrow].R6;
                         }
 
                         break;
@@ -747,7 +747,7 @@ namespace graphicForecastEditor
 
                             // The observed humidity is computed from TT and TD by countRH rather
                             // than read directly.
-                            sky[i] = (float)(C_cityRes.countRH(C_cityRes.FCST_DM[i, C_cityRes.currentareaindex, C_cityRes.ybrow].TT, C_cityRes.FCST_DM[i, C_cityRes.currentareaindex, C_cityRes.ybrow].TD));
+                            sky[i] = C_cityRes.countRH(C_cityRes.FCST_DM[i, C_cityRes.currentareaindex, C_cityRes.ybrow].TT, C_cityRes.FCST_DM[i, C_cityRes.currentareaindex, C_cityRes.ybrow].TD);
                         }
 
                         break;
@@ -1161,9 +1161,9 @@ namespace graphicForecastEditor
                 datatext = "";
                 datatext = Convert.ToString(ybtimeSS[dotindex]);
                 //绘制时间文字
-                midx = (float)(this.data_chang_ybx(dotindex));
-                bottomy = (float)(this.data_chang_yby(this.yb_y_min));
-                topy = (float)(this.data_chang_yby(this.yb_y_max));
+                midx = this.data_chang_ybx(dotindex);
+                bottomy = this.data_chang_yby(this.yb_y_min);
+                topy = this.data_chang_yby(this.yb_y_max);
                 // An axis line is drawn black when its hour equals the start hour and dark grey
                 // otherwise; the hour is taken from characters 8 and 9 of the time text, so the
                 // text layout must not change.
@@ -1217,9 +1217,9 @@ namespace graphicForecastEditor
             // wins where they meet.
             for (i = this.yb_y_min; i <= this.yb_y_max; i++)
             {
-                midx = (float)(this.data_chang_ybx(0));
-                midx1 = (float)(this.data_chang_ybx(this.yby.Length - 1));
-                bottomy = (float)(this.data_chang_yby(i));
+                midx = this.data_chang_ybx(0);
+                midx1 = this.data_chang_ybx(this.yby.Length - 1);
+                bottomy = this.data_chang_yby(i);
                 if ((i % tempInt2) == 0)
                 {
                     datatext = i.ToString();
@@ -1245,10 +1245,10 @@ namespace graphicForecastEditor
             }
             //绘制左、下坐标
             redpen = new Pen(Color.Black);
-            midx = (float)(this.data_chang_ybx(0));
-            midx1 = (float)(this.data_chang_ybx((this.yby.Length - 1)));
-            bottomy = (float)(this.data_chang_yby(this.yb_y_min));
-            topy = (float)(this.data_chang_yby(this.yb_y_max));
+            midx = this.data_chang_ybx(0);
+            midx1 = this.data_chang_ybx((this.yby.Length - 1));
+            bottomy = this.data_chang_yby(this.yb_y_min);
+            topy = this.data_chang_yby(this.yb_y_max);
             newgrf.DrawLine(redpen, midx, bottomy, midx1, bottomy);
             newgrf.DrawLine(redpen, midx, bottomy, midx, topy);
             newgrf.DrawLine(redpen, midx1, bottomy, midx1, topy);
@@ -1278,7 +1278,7 @@ namespace graphicForecastEditor
                 DrawPoint4 = default(PointF);
                 // Legend entries sit 20 pixels above the top of the axis, inside the top margin of
                 // 60.
-                midx = (float)(this.data_chang_ybx(0)); topy = (float)(this.data_chang_yby(this.yb_y_max)) - 20;
+                midx = this.data_chang_ybx(0); topy = this.data_chang_yby(this.yb_y_max) - 20;
                 redpen = new Pen(Color.Blue);
                 newgrf.DrawLine(redpen, midx, topy, midx + 20, topy);
                 datatext = "国家气象中心预报";
@@ -1287,7 +1287,7 @@ namespace graphicForecastEditor
                 newgrf.DrawString(datatext, newF, drawbrush, DrawPoint4, dataformat);
 
                 //绘制表格中全省指导场
-                midx = (float)(this.data_chang_ybx(tblpositionx)); topy = (float)(this.data_chang_yby(this.yb_y_max)) - 20;
+                midx = this.data_chang_ybx(tblpositionx); topy = this.data_chang_yby(this.yb_y_max) - 20;
                 redpen = new Pen(Color.Green);
                 newgrf.DrawLine(redpen, midx, topy, midx + 20, topy);
                 datatext = "区域中心指导预报";
@@ -1295,7 +1295,7 @@ namespace graphicForecastEditor
                 drawbrush = new SolidBrush(Color.Green);
                 newgrf.DrawString(datatext, newF, drawbrush, DrawPoint4, dataformat);
                 //绘制表格中本省客观场
-                midx = (float)(this.data_chang_ybx(2 * tblpositionx)); topy = (float)(this.data_chang_yby(this.yb_y_max)) - 20;
+                midx = this.data_chang_ybx(2 * tblpositionx); topy = this.data_chang_yby(this.yb_y_max) - 20;
                 redpen = new Pen(Color.Orange);
                 newgrf.DrawLine(redpen, midx, topy, midx + 20, topy);
                 datatext = "本省客观预报";
@@ -1304,22 +1304,22 @@ namespace graphicForecastEditor
                 newgrf.DrawString(datatext, newF, drawbrush, DrawPoint4, dataformat);
                 if (C_cityRes.mendertype == 2)
                 {
-                    midx = (float)(this.data_chang_ybx(3 * tblpositionx)); topy = (float)(this.data_chang_yby(this.yb_y_max)) - 20;
+                    midx = this.data_chang_ybx(3 * tblpositionx); topy = this.data_chang_yby(this.yb_y_max) - 20;
                     redpen = new Pen(Color.SaddleBrown);
                     newgrf.DrawLine(redpen, midx, topy, midx + 20, topy);
                     datatext = "本省指导预报";
                     DrawPoint4 = new PointF(midx + 20, topy - (this.Font.Height / 2));
                     drawbrush = new SolidBrush(Color.SaddleBrown);
                     newgrf.DrawString(datatext, newF, drawbrush, DrawPoint4, dataformat);
-                    midx = (float)(this.data_chang_ybx(4 * tblpositionx));
+                    midx = this.data_chang_ybx(4 * tblpositionx);
                 }
                 else
                 {
                     // Without the provincial guidance entry the red 预报 key moves into the fourth
                     // slot.
-                    midx = (float)(this.data_chang_ybx(3 * tblpositionx));
+                    midx = this.data_chang_ybx(3 * tblpositionx);
                 }
-                topy = (float)(this.data_chang_yby(this.yb_y_max)) - 20;
+                topy = this.data_chang_yby(this.yb_y_max) - 20;
                 redpen = new Pen(Color.Red);
                 newgrf.DrawLine(redpen, midx, topy, midx + 20, topy);
                 datatext = "预报";
@@ -1361,9 +1361,9 @@ namespace graphicForecastEditor
                 datatext += C_cityRes.IntToString(C_cityRes.sktime[dotindex].fcstday);
                 datatext += C_cityRes.IntToString(C_cityRes.sktime[dotindex].fcsthour);
                 //绘制时间文字
-                midx = (float)(this.data_chang_skx(dotindex));
-                bottomy = (float)(this.data_chang_sky(this.sk_y_min));
-                topy = (float)(this.data_chang_sky(this.sk_y_max));
+                midx = this.data_chang_skx(dotindex);
+                bottomy = this.data_chang_sky(this.sk_y_min);
+                topy = this.data_chang_sky(this.sk_y_max);
                 // A line is drawn black when its hour equals the first observed hour.
                 if (Convert.ToInt32(datatext.Substring(8, 2)) == C_cityRes.sktime[0].fcsthour)
                 {
@@ -1406,9 +1406,9 @@ namespace graphicForecastEditor
             int i;
             for (i = this.sk_y_min; i <= this.sk_y_max; i++)
             {
-                midx = (float)(this.data_chang_skx(0));
-                midx1 = (float)(this.data_chang_skx(24));
-                bottomy = (float)(this.data_chang_sky(i));
+                midx = this.data_chang_skx(0);
+                midx1 = this.data_chang_skx(24);
+                bottomy = this.data_chang_sky(i);
                 if ((i % tempInt2) == 0)
                 {
                     datatext = i.ToString();
@@ -1435,10 +1435,10 @@ namespace graphicForecastEditor
             }
             ////绘制左、下坐标
             redpen = new Pen(Color.Black);
-            midx = (float)(this.data_chang_skx(0));
-            midx1 = (float)(this.data_chang_skx((sky.Length - 1)));
-            bottomy = (float)(this.data_chang_sky(this.sk_y_min));
-            topy = (float)(this.data_chang_sky(this.sk_y_max));
+            midx = this.data_chang_skx(0);
+            midx1 = this.data_chang_skx((sky.Length - 1));
+            bottomy = this.data_chang_sky(this.sk_y_min);
+            topy = this.data_chang_sky(this.sk_y_max);
             newgrf.DrawLine(redpen, midx, bottomy, midx1, bottomy);
             newgrf.DrawLine(redpen, midx, bottomy, midx, topy);
             newgrf.DrawLine(redpen, midx1, bottomy, midx1, topy);
@@ -1459,7 +1459,7 @@ namespace graphicForecastEditor
 
             PointF DrawPoint4 = new PointF();
             DrawPoint4 = default(PointF);
-            midx = (float)(this.data_chang_skx(0)); topy = (float)(this.data_chang_sky(this.sk_y_max)) - 20;
+            midx = this.data_chang_skx(0); topy = this.data_chang_sky(this.sk_y_max) - 20;
             redpen = new Pen(Color.Red);
             newgrf.DrawLine(redpen, midx, topy, midx + 20, topy);
             datatext = "实况";
@@ -1467,7 +1467,7 @@ namespace graphicForecastEditor
             drawbrush = new SolidBrush(Color.Red);
             newgrf.DrawString(datatext, newF, drawbrush, DrawPoint4, dataformat);
             //绘制表格中国家气象中心预报
-            midx = (float)(this.data_chang_skx(tblpositionx)); topy = (float)(this.data_chang_sky(this.sk_y_max)) - 20;
+            midx = this.data_chang_skx(tblpositionx); topy = this.data_chang_sky(this.sk_y_max) - 20;
             redpen = new Pen(Color.Blue);
             newgrf.DrawLine(redpen, midx, topy, midx + 20, topy);
             datatext = "国家气象中心预报";
@@ -1476,7 +1476,7 @@ namespace graphicForecastEditor
             newgrf.DrawString(datatext, newF, drawbrush, DrawPoint4, dataformat);
 
             //绘制表格中全省指导场
-            midx = (float)(this.data_chang_skx(2 * tblpositionx)); topy = (float)(this.data_chang_sky(this.sk_y_max)) - 20;
+            midx = this.data_chang_skx(2 * tblpositionx); topy = this.data_chang_sky(this.sk_y_max) - 20;
             redpen = new Pen(Color.Green);
             newgrf.DrawLine(redpen, midx, topy, midx + 20, topy);
             datatext = "区域中心指导预报";
@@ -1484,7 +1484,7 @@ namespace graphicForecastEditor
             drawbrush = new SolidBrush(Color.Green);
             newgrf.DrawString(datatext, newF, drawbrush, DrawPoint4, dataformat);
             //绘制表格中本省客观场
-            midx = (float)(this.data_chang_skx(3 * tblpositionx)); topy = (float)(this.data_chang_sky(this.sk_y_max)) - 20;
+            midx = this.data_chang_skx(3 * tblpositionx); topy = this.data_chang_sky(this.sk_y_max) - 20;
             redpen = new Pen(Color.Orange);
             newgrf.DrawLine(redpen, midx, topy, midx + 20, topy);
             datatext = "本省客观预报";
@@ -1492,7 +1492,7 @@ namespace graphicForecastEditor
             drawbrush = new SolidBrush(Color.Orange);
             newgrf.DrawString(datatext, newF, drawbrush, DrawPoint4, dataformat);
             //绘制表格中本省指导场
-            midx = (float)(this.data_chang_skx(4 * tblpositionx));
+            midx = this.data_chang_skx(4 * tblpositionx);
             redpen = new Pen(Color.SaddleBrown);
             newgrf.DrawLine(redpen, midx, topy, midx + 20, topy);
             datatext = "本省指导预报";
@@ -1503,7 +1503,7 @@ namespace graphicForecastEditor
             {
 
                 //绘制表格中本地场格点场
-                midx = (float)(this.data_chang_skx(5 * tblpositionx)); topy = (float)(this.data_chang_sky(this.sk_y_max)) - 20;
+                midx = this.data_chang_skx(5 * tblpositionx); topy = this.data_chang_sky(this.sk_y_max) - 20;
                 redpen = new Pen(Color.Yellow);
                 newgrf.DrawLine(redpen, midx, topy, midx + 20, topy);
                 datatext = "本地预报";
@@ -1554,17 +1554,17 @@ namespace graphicForecastEditor
                 //默认绘制白色背板
                 ctanglex = (float)(this.data_chang_ybx(dotindex) - yb_deltx / 4);
                 ctanglewidth = (float)(yb_deltx * 0.5);
-                ctangley = (float)(this.data_chang_yby(this.yb_y_max));
+                ctangley = this.data_chang_yby(this.yb_y_max);
                 // The white backing uses the screen y of value 0 as its height, not the distance
                 // between the two points, so it reaches from the top of the axis past the zero
                 // line.
-                ctangleheight = (float)(this.data_chang_yby(0));
+                ctangleheight = this.data_chang_yby(0);
                 grfg.FillRectangle(sb1, ctanglex, ctangley, ctanglewidth, ctangleheight);
                 // Only values between 0 and 999 get a blue bar; zero, negative and missing values
                 // show only the white backing.
                 if ((yby[dotindex] > 0) && (yby[dotindex] < 999))
                 {
-                    ctangley = (float)(this.data_chang_yby(yby[dotindex]));
+                    ctangley = this.data_chang_yby(yby[dotindex]);
                     ctangleheight = (float)(this.data_chang_yby(0) - this.data_chang_yby(yby[dotindex]));
                     grfg.FillRectangle(sb, ctanglex, ctangley, ctanglewidth, ctangleheight);
                 }
@@ -1592,12 +1592,12 @@ namespace graphicForecastEditor
             // The loop length comes from yby, so yaosu must be at least as long as yby.
             for (dotindex = 0; dotindex < yby.Length - 1; dotindex++)
             {
-                tybject = (float)(this.data_chang_ybx(dotindex));
-                tybjectend = (float)(this.data_chang_ybx(dotindex + 1));
+                tybject = this.data_chang_ybx(dotindex);
+                tybjectend = this.data_chang_ybx(dotindex + 1);
                 if ((yaosu[dotindex] < 999) & (yaosu[dotindex + 1] < 999))
                 {
-                    tybjecty = (float)(this.data_chang_yby(yaosu[dotindex]));
-                    tybjectyend = (float)(this.data_chang_yby(yaosu[dotindex + 1]));
+                    tybjecty = this.data_chang_yby(yaosu[dotindex]);
+                    tybjectyend = this.data_chang_yby(yaosu[dotindex + 1]);
                     grfg.DrawLine(pn, tybject, tybjecty, tybjectend, tybjectyend);
                 }
             }
@@ -1620,12 +1620,12 @@ namespace graphicForecastEditor
             // The last segment runs from index 23 to 24, so yaosu needs all 25 entries.
             for (dotindex = 0; dotindex <= 23; dotindex++)
             {
-                tskject = (float)(this.data_chang_skx(dotindex));
-                tskjectend = (float)(this.data_chang_skx(dotindex + 1));
+                tskject = this.data_chang_skx(dotindex);
+                tskjectend = this.data_chang_skx(dotindex + 1);
                 if ((yaosu[dotindex] < 999) & (yaosu[dotindex + 1] < 999))
                 {
-                    tskjecty = (float)(this.data_chang_sky(yaosu[dotindex]));
-                    tskjectyend = (float)(this.data_chang_sky(yaosu[dotindex + 1]));
+                    tskjecty = this.data_chang_sky(yaosu[dotindex]);
+                    tskjectyend = this.data_chang_sky(yaosu[dotindex + 1]);
                     grfg.DrawLine(pn, tskject, tskjecty, tskjectend, tskjectyend);
                 }
             }
