@@ -355,15 +355,12 @@ namespace graphicForecastEditor
         public static float countRH(float sktt, float sktd)
         {
             float r;
-            float RH;
             float c = Convert.ToSingle(597.4); float d = Convert.ToSingle(273.16);
             r = Convert.ToSingle(11.01787372 * Math.Pow(10, -2));
             float T = sktt + d; float TD = sktd + d;
             float fr = Convert.ToSingle(Math.Pow(T / TD, 0.57f / r));
             float Y = (c + 0.57f * d) / r * (1 / T - 1 / TD);
-            float RH0 = Convert.ToSingle(fr * Math.Exp(Y) * 100);
-            RH = RH0;
-            return RH;
+            return Convert.ToSingle(fr * Math.Exp(Y) * 100);
         }
 
     }
